@@ -1,0 +1,5 @@
+/// <summary>
+/// Empty class.
+/// </summary>
+public class Enums {
+}

@@ -1,0 +1,34 @@
+using SimpleJSON;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class ProgressionJson : MonoBehaviour
+{
+	private JSONNode data;
+
+	private int galaxy;
+
+	private int mission;
+
+	private int objective;
+
+	private void Start()
+	{
+		Dictionary<string, string> objectiveDetails = new Dictionary<string, string>();
+		// The new dictionary above is replaced by this result. The indexer below throws
+		// KeyNotFoundException if "total_no_of_enemies" is absent.
+		objectiveDetails = JsonHelperUtility.GetObjectiveDetails(1, 0, 0);
+		Constants.VALUE_TOTAL_NUMBER_OF_ENEMIES = objectiveDetails["total_no_of_enemies"];
+		print(Constants.VALUE_TOTAL_NUMBER_OF_ENEMIES);
+	}
+
+	private Dictionary<string, int> GetValue(int galaxy, int mission, int objective)
+	{
+		Dictionary<string, int> dictionary = new Dictionary<string, int>();
+		return dictionary;
+	}
+
+	private void Update()
+	{
+	}
+}
