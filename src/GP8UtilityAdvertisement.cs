@@ -135,7 +135,7 @@ public class GP8UtilityAdvertisement {
     /// </summary>
     public static void RemoveBannerAds()
     {
-
+        MoPubAndroid.destroyBanner();
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
 using UnityEngine;
+using ELROTRA;
 
 public class ScenesBase : MonoBehaviour
 {

@@ -23,27 +23,27 @@ public class UpgradesValueHandler : MonoBehaviour {
 
 		if(ShipNo == 0)
 		{
-			AmmoLevel 	= PlayerPrefs.GetInt("Ship0Thruster");
-			ThrusterLevel = PlayerPrefs.GetInt("Ship0Shield");
-			ShieldLevel	= PlayerPrefs.GetInt("Ship0Ammo");
+			AmmoLevel 	= PlayerPrefs.GetInt("Ship0Ammo");
+			ThrusterLevel = PlayerPrefs.GetInt("Ship0Thruster");
+			ShieldLevel	= PlayerPrefs.GetInt("Ship0Shield");
 		}
 		if(ShipNo == 1)
 		{
-			AmmoLevel 	= PlayerPrefs.GetInt("Ship1Thruster");
-			ThrusterLevel = PlayerPrefs.GetInt("Ship1Shield");
-			ShieldLevel	= PlayerPrefs.GetInt("Ship1Ammo");
+			AmmoLevel 	= PlayerPrefs.GetInt("Ship1Ammo");
+			ThrusterLevel = PlayerPrefs.GetInt("Ship1Thruster");
+			ShieldLevel	= PlayerPrefs.GetInt("Ship1Shield");
 		}
 		if(ShipNo == 2)
 		{
-			AmmoLevel 	= PlayerPrefs.GetInt("Ship2Thruster");
-			ThrusterLevel = PlayerPrefs.GetInt("Ship2Shield");
-			ShieldLevel	= PlayerPrefs.GetInt("Ship2Ammo");
+			AmmoLevel 	= PlayerPrefs.GetInt("Ship2Ammo");
+			ThrusterLevel = PlayerPrefs.GetInt("Ship2Thruster");
+			ShieldLevel	= PlayerPrefs.GetInt("Ship2Shield");
 		}
 		if(ShipNo == 3)
 		{
-			AmmoLevel 	= PlayerPrefs.GetInt("Ship3Thruster");
-			ThrusterLevel = PlayerPrefs.GetInt("Ship3Shield");
-			ShieldLevel	= PlayerPrefs.GetInt("Ship3Ammo");
+			AmmoLevel 	= PlayerPrefs.GetInt("Ship3Ammo");
+			ThrusterLevel = PlayerPrefs.GetInt("Ship3Thruster");
+			ShieldLevel	= PlayerPrefs.GetInt("Ship3Shield");
 		}
 		
 		AmmoValue = AmmoUpgradesValue[AmmoLevel];

@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts the engine afresh with its own PlayerPrefs file, from the project's folder,
+/// with the player's scenes, and captures what the game prints.
+/// </summary>
+public abstract class GameTest : IDisposable {
+	protected readonly StringWriter log = new StringWriter();
+	readonly TextWriter stdout = Console.Out;
+	readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
+
+	protected GameTest () {
+		string dir = AppContext.BaseDirectory;
+		while (!File.Exists(Path.Combine(dir, "Assembly-CSharp.csproj"))) dir = Path.GetDirectoryName(dir);
+		Environment.CurrentDirectory = dir;
+		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
+		Game.Register();
+		Host.Reset();
+		Host.internetReachable = true;
+		Time.timeScale = 1;
+		Console.SetOut(log);
+	}
+
+	public void Dispose () {
+		Host.Reset();
+		Console.SetOut(stdout);
+		File.Delete(prefs);
+	}
+
+	protected static void Load (string scene) {
+		Application.LoadLevel(scene);
+		Host.Frame();
+	}
+
+	protected static void Play (params string[] commands) {
+		foreach (string c in commands) Commands.Run(c);
+	}
+
+	/// <summary>
+	/// What `show` prints for the object of that name, without "label NAME = " or "sprite NAME = ".
+	/// </summary>
+	protected static string Shown (string name) {
+		foreach (string line in Commands.Show()) {
+			int eq = line.IndexOf(" = ");
+			if (eq > 0 && line.Substring(line.IndexOf(' ') + 1, eq - line.IndexOf(' ') - 1) == name) return line.Substring(eq + 3);
+		}
+		return null;
+	}
+}
