@@ -19,5 +19,17 @@ public static class Game {
 		PluginPrefabs.Register();
 		Host.RegisterScene("SplashScreen", SplashScene.Build);
 		Host.RegisterScene("MainMenu", MainMenuScene.Build);
+		Host.RegisterScene("Loading", LoadingScene.Build);
+		Host.RegisterScene("LevelsMap", LevelsMapScene.Build);
+		Host.RegisterScene("PowerUps", PowerUpsScene.Build);
+		Host.RegisterScene("Communication", CommunicationScene.Build);
+		GameplayPrefabs.Register();
+		Host.RegisterScene("Gameplay", GameplayScene.BuildGameplay);
+		Host.RegisterScene("SurvivalMode", GameplayScene.BuildSurvivalMode);
+		Host.RegisterScene("Training", GameplayScene.BuildTraining);
+		Host.RegisterScene("Store", StoreScene.Build);
+		Host.RegisterScene("Hanger", HangerScene.Build);
+		Host.RegisterScene("Upgrades", UpgradesScene.Build);
+		Host.RegisterScene("Settings", SettingsScene.Build);
 	}
 }

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static class CommunicationScene {
+	public static void Build () {
+	}
+}

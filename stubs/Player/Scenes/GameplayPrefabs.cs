@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static class GameplayPrefabs {
+	public static void Register () {
+	}
+}

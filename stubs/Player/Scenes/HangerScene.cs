@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static class HangerScene {
+	public static void Build () {
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static class LevelsMapScene {
+	public static void Build () {
+	}
+}

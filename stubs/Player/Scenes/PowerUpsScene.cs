@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static class PowerUpsScene {
+	public static void Build () {
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static class SettingsScene {
+	public static void Build () {
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static class StoreScene {
+	public static void Build () {
+	}
+}

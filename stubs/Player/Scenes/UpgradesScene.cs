@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static class UpgradesScene {
+	public static void Build () {
+	}
+}
