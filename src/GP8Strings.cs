@@ -61,11 +61,7 @@ public class GP8Strings  {
 	/// </summary>
 	public static string PREF_KEY_MUSIC_SWITCH						= "musicToggle";
 	public static string PREF_KEY_SFX_SWITCH                         = "SFXToggle";
-	/// <summary>
-	/// The auto-target key has the same string as the SFX key, so both settings read and write one
-	/// stored value.
-	/// </summary>
-	public static string PREF_KEY_AUTO_TARGET_SWITCH                 = "SFXToggle";
+	public static string PREF_KEY_AUTO_TARGET_SWITCH                 = "autoTargetToggle";
 	public static string PREF_KEY_JOYSTICK_SENSITIVITY               = "joysticksensitivity";
 	public static string PREF_KEY_LAST_SELECTED_GALAXY               = "lastselectedgalaxy";
 	/// <summary>

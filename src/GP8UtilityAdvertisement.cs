@@ -97,6 +97,8 @@ public class GP8UtilityAdvertisement {
     public static void ShowBannerAdsOnBottom()
     {
         #region Adexchange
+        if (PlayerPrefs.GetInt("IsAdsRemoved") != 0)
+            return;
 
         // Depends on isTablet, so IsAndroidTablet must have run before this.
         if (isTablet)

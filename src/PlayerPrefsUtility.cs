@@ -209,7 +209,7 @@ public class PlayerPrefsUtility{//used for stroring data permenantly on device
 	{
 		if(!PlayerPrefs.HasKey("galaxy"+GalaxyNum.ToString()+"Mission"+MissionNum.ToString()+"Objective"+ObjectiveNum.ToString()+"is played"))
 		{
-			PlayerPrefs.SetInt("galaxy"+GalaxyNum.ToString()+"Mission"+MissionNum.ToString()+"Objective"+ObjectiveNum.ToString()+"is played", 1);
+			PlayerPrefs.SetInt("galaxy"+GalaxyNum.ToString()+"Mission"+MissionNum.ToString()+"Objective"+ObjectiveNum.ToString()+"is played", 0);
 		}
 		return ( PlayerPrefs.GetInt("galaxy"+GalaxyNum.ToString()+"Mission"+MissionNum.ToString()+"Objective"+ObjectiveNum.ToString()+"is played" ) );
 	}

@@ -382,7 +382,7 @@ public class ResultScreenScript : MonoBehaviour {
 		MissionNameLabel.text = GetMissionName();
 		// The objective index is zero-based and is shown one-based.
 		ObjectiveNumLabel.text = "Objective " + (ObjectiveNum + 1).ToString ();
-		LevelLabel.text = "Level: " + PlayerPrefsUtility.GetUserLevel ().ToString ();
+		LevelLabel.text = "Level: " + (PlayerPrefsUtility.GetUserLevel () + 1).ToString ();
 		RequiredXpLabel.text = "XP NEEDED: " + (maxXpOnUserLevel - (PlayerPrefsUtility.GetXPLevel ()));
 		UserXpLabel.text = "CURRENT XP: " + PlayerPrefsUtility.GetXPLevel ().ToString ();
 

@@ -159,9 +159,9 @@ public class SU_Spaceship : MonoBehaviour
 			}
 
 			cast.GetComponent<SU_LaserShot>().firedBy = this.transform;
+			UseAmmo();
 		}
 
-		UseAmmo();
 		StartCoroutine(Utils.Shake(Constants.CameraShakeDurationOnFire, Constants.CameraShakeMagnitudeOnFire));
 	}
 

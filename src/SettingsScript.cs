@@ -13,6 +13,8 @@ public class SettingsScript : MonoBehaviour {
 	void Start () {
 		
 		ChangeSwitchUI(music, PlayerPrefsUtility.GetMusicOptionOnOff());
+		ChangeSwitchUI(SFX, PlayerPrefsUtility.GetSFXOptionOnOff());
+		ChangeSwitchUI(Autotarget, PlayerPrefsUtility.GetAutoTargetOptionOnOff());
 		// The slider shows stored sensitivity minus 1, while the click handler stores 4.5 times
 		// the slider value; slider 0.5 stores 2.25, which reads back as 1.25.
 		sensitivity.value = PlayerPrefsUtility.GetJoystickSensitivity() - 1;

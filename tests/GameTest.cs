@@ -27,7 +27,7 @@ public abstract class GameTest : IDisposable {
 		Console.SetOut(log);
 	}
 
-	public void Dispose () {
+	public virtual void Dispose () {
 		Host.Reset();
 		Console.SetOut(stdout);
 		File.Delete(prefs);
