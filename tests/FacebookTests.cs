@@ -41,4 +41,45 @@ public class FacebookTests : GameTest {
 		Assert.DoesNotContain("FB.Login", log.ToString());
 		Assert.Equal("0", Shown("CoinsLabel"));
 	}
+
+	/// <summary>
+	/// Logs in from the main menu, then comes back from a won first objective to its result.
+	/// </summary>
+	void WinLoggedIn (bool loggedIn) {
+		Load("MainMenu");
+		if (loggedIn) Play("wait 2", "click FacebookLoginButton", "wait 1");
+		PlayerPrefsUtility.SetLastSelectedGalaxy(0);
+		PlayerPrefsUtility.SetMissionNumber(0);
+		PlayerPrefsUtility.SetObjectiveNumber(0);
+		Utils.SetObjectiveData(0, 0, 0);
+		Constants.VALUE_GAMEPLAY_STATUS = "gameplay_finish";
+		Load("Communication");
+		Play("wait 3.6", "click Skip", "wait 1.6", "wait 0.5");
+	}
+
+	[Fact]
+	public void AWonMissionPostsTheScoreAndShowsTheRankAndTheFriends () {
+		Assert.Null(new WWW(server.BaseUrl + "postGameScore?player=100006720415983&score=900").error);
+		WinLoggedIn(true);
+		Assert.Equal("RANK 2", Shown("userRank"));
+		Assert.Equal("Sam", Shown("userName"));
+		Assert.Equal("100 XP", Shown("userScore"));
+		Assert.Equal("Tom", Shown("friend1Name"));
+		Assert.Equal("900 XP", Shown("friend1Score"));
+		Assert.Equal("0 XP", Shown("friend4Score"));
+		Assert.Contains("Could not fetch own User Image due to:", log.ToString());
+		Assert.Contains("Could not fetch User 3 Image due to:", log.ToString());
+		Play("click ResultShareButton");
+		Assert.Contains("FB.Feed: to ''", log.ToString());
+	}
+
+	[Fact]
+	public void LoggedOutTheResultAsksNothingAndSharesNothing () {
+		WinLoggedIn(false);
+		Assert.Equal("Results_mission accomplished", Shown("ResultStatusSprite"));
+		Assert.DoesNotContain("postGameScore", log.ToString());
+		Assert.Null(Shown("userRank"));
+		Play("click ResultShareButton");
+		Assert.DoesNotContain("FB.Feed", log.ToString());
+	}
 }

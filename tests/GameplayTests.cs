@@ -64,7 +64,7 @@ public class GameplayTests : GameTest {
 		Volley();
 		Play("wait 1");
 		Assert.Equal(1, enemy.health);
-		Assert.Equal(1000 - 2 * Constants.AmmonationSubCountLaser, Bar("AmmoBar"));
+		Assert.Equal(4000 - 2 * Constants.AmmonationSubCountLaser, Bar("AmmoBar"));
 		Volley();
 		Play("wait 1");
 		Assert.True(enemy == null);
@@ -168,7 +168,7 @@ public class GameplayTests : GameTest {
 		Constants.POWER_UPS_THRUSTER_SELECTED = Constants.POWER_UPS_SHIELD_SELECTED = true;
 		Constants.POWER_UPS_AMMO_SELECTED = Constants.POWER_UPS_HYPNOTIZER_SELECTED = true;
 		Mission("Gameplay", 0, 0, 0);
-		Assert.Equal(2000, Bar("AmmoBar"));
+		Assert.Equal(8000, Bar("AmmoBar"));
 		Assert.Equal(200, Bar("HealthBar"));
 		Assert.Equal(3000, SU_Spaceship.thrusters[0].thrusterForce);
 		Assert.False(Constants.POWER_UPS_AMMO_SELECTED || Constants.POWER_UPS_SHIELD_SELECTED);
@@ -188,7 +188,7 @@ public class GameplayTests : GameTest {
 		Play("click ShieldButton", "click ShieldButton", "click AmmoButton", "click BackButton", "wait 0.1");
 		Mission("Gameplay", 0, 0, 0);
 		Assert.Equal(160, Bar("HealthBar"));
-		Assert.Equal(1400, Bar("AmmoBar"));
+		Assert.Equal(5000, Bar("AmmoBar"));
 		Assert.Equal(1500, SU_Spaceship.thrusters[0].thrusterForce);
 	}
 

@@ -83,7 +83,7 @@ public static class GameplayScene {
 		info.Galaxies = new GameObject[] { Galaxy(0), Galaxy(1), Galaxy(2) };
 
 		UpgradesValueHandler upgrades = ship.AddComponent<UpgradesValueHandler>();
-		upgrades.AmmoUpgradesValue = new int[] { 1000, 1400, 1800, 2400 };
+		upgrades.AmmoUpgradesValue = new int[] { 4000, 5000, 6000, 8000 };
 		upgrades.ThrusterUpgradesValue = new int[] { 1500, 2000, 2500, 3000 };
 		upgrades.ShieldUpgradesValue = new int[] { 100, 130, 160, 200 };
 
