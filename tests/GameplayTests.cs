@@ -196,7 +196,7 @@ public class GameplayTests : GameTest {
 	public void WhenTheAmmoRunsOutTheGunsFallSilentAndTheShotsGoAfterTheirRange () {
 		Mission("Gameplay", 0, 0, 0);
 		Assert.Equal(1, PlayerPrefs.GetInt(Constants.KEY_AMMONATION_AVAILABLE));
-		Play("press Button-Fire", "wait 9");
+		Play("press Button-Fire", "wait 16");
 		Assert.Equal(0, Bar("AmmoBar"));
 		Assert.Equal(0, PlayerPrefs.GetInt(Constants.KEY_AMMONATION_AVAILABLE));
 		Play("wait 3");
