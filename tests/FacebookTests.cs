@@ -43,18 +43,13 @@ public class FacebookTests : GameTest {
 	}
 
 	/// <summary>
-	/// Logs in from the main menu, then comes back from a won first objective to its result.
+	/// Logs in from the main menu, then wins the first objective.
 	/// </summary>
 	void WinLoggedIn (bool loggedIn) {
 		Load("MainMenu");
 		if (loggedIn) Play("wait 2", "click FacebookLoginButton", "wait 1");
-		PlayerPrefsUtility.SetLastSelectedGalaxy(0);
-		PlayerPrefsUtility.SetMissionNumber(0);
-		PlayerPrefsUtility.SetObjectiveNumber(0);
-		Utils.SetObjectiveData(0, 0, 0);
-		Constants.VALUE_GAMEPLAY_STATUS = "gameplay_finish";
-		Load("Communication");
-		Play("wait 3.6", "click Skip", "wait 1.6", "wait 0.5");
+		Win(0, 0, 0);
+		Play("wait 0.5");
 	}
 
 	[Fact]

@@ -42,6 +42,25 @@ public abstract class GameTest : IDisposable {
 		foreach (string c in commands) Commands.Run(c);
 	}
 
+	protected static void Select (int galaxy, int mission, int objective) {
+		PlayerPrefsUtility.SetLastSelectedGalaxy(galaxy);
+		PlayerPrefsUtility.SetMissionNumber(mission);
+		PlayerPrefsUtility.SetObjectiveNumber(objective);
+	}
+
+	/// <summary>
+	/// Comes back to the briefing with the objective won, as the mission's end does, and skips its
+	/// closing lines.
+	/// </summary>
+	protected static void Win (int galaxy, int mission, int objective, float health = 0) {
+		Select(galaxy, mission, objective);
+		Utils.SetObjectiveData(galaxy, mission, objective);
+		Constants.HEALTH_BAR_VALUE_F = health;
+		Constants.VALUE_GAMEPLAY_STATUS = "gameplay_finish";
+		Load("Communication");
+		Play("wait 3.6", "click Skip", "wait 1.6");
+	}
+
 	/// <summary>
 	/// What `show` prints for the object of that name, without "label NAME = " or "sprite NAME = ".
 	/// </summary>

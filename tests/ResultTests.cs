@@ -7,25 +7,6 @@ public class ResultTests : GameTest {
 		GP8UtilityLeaderboardsAndAchievements.AuthenticatePlayerForLeaderboardsAndAchievements();
 	}
 
-	static void Select (int galaxy, int mission, int objective) {
-		PlayerPrefsUtility.SetLastSelectedGalaxy(galaxy);
-		PlayerPrefsUtility.SetMissionNumber(mission);
-		PlayerPrefsUtility.SetObjectiveNumber(objective);
-	}
-
-	/// <summary>
-	/// Comes back to the briefing with the objective won, as the mission's end does, and skips its
-	/// closing lines.
-	/// </summary>
-	static void Win (int galaxy, int mission, int objective, float health = 0) {
-		Select(galaxy, mission, objective);
-		Utils.SetObjectiveData(galaxy, mission, objective);
-		Constants.HEALTH_BAR_VALUE_F = health;
-		Constants.VALUE_GAMEPLAY_STATUS = "gameplay_finish";
-		Load("Communication");
-		Play("wait 3.6", "click Skip", "wait 1.6");
-	}
-
 	static int Locked (int galaxy, int mission, int objective) {
 		return PlayerPrefsUtility.GetIsObjectiveLocked(galaxy, mission, objective);
 	}

@@ -28,10 +28,7 @@ public class ServicesTests : GameTest {
 	}
 
 	static void FinishObjective () {
-		Utils.SetObjectiveData(0, 0, 0);
-		Constants.VALUE_GAMEPLAY_STATUS = "gameplay_finish";
-		Load("Communication");
-		Play("wait 3.6", "click Skip", "wait 1.6");
+		Win(0, 0, 0);
 		Assert.Equal("Results_mission accomplished", Shown("ResultStatusSprite"));
 	}
 
