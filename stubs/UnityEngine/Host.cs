@@ -22,7 +22,7 @@ namespace UnityEngine {
 		internal static readonly List<AsyncOperation> loading = new List<AsyncOperation>();
 		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
 		static HashSet<long> contacts = new HashSet<long>();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<Tuple<Type, string, Type>, MethodInfo> methods = new Dictionary<Tuple<Type, string, Type>, MethodInfo>();
 		static string pendingLoad;
 		internal static string levelName = "";
 		internal static double time;
@@ -285,7 +285,7 @@ namespace UnityEngine {
 		#region Messages
 
 		internal static MethodInfo FindMethod (Type type, string name, object value) {
-			string key = type.FullName + "." + name + ":" + (value == null ? "" : value.GetType().FullName);
+			Tuple<Type, string, Type> key = Tuple.Create(type, name, value == null ? null : value.GetType());
 			MethodInfo found;
 			if (methods.TryGetValue(key, out found)) return found;
 			for (Type t = type; t != null && found == null; t = t.BaseType) {
