@@ -186,6 +186,7 @@ public class LevelsMapControllerScript : MonoBehaviour {
         // A new mission always opens on its first objective.
         PlayerPrefsUtility.SetObjectiveNumber(0);
         ObjectiveNum = 0;
+        PlayerPrefsUtility.SetLastSelectedGalaxy(GalaxyNum);
         Debug.Log("Galaxy " + GalaxyNum + " Mission " + MissionNum);
         float zoomIn = 3.0f;
         iTween.ScaleTo(mainDraggablePanel, new Vector3(zoomIn, zoomIn, zoomIn), 1.5f);

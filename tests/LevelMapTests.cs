@@ -100,6 +100,18 @@ public class LevelMapTests : GameTest {
 		Assert.Equal("Communication", Application.loadedLevelName);
 	}
 
+	[Fact]
+	public void AMissionPickedAfterAGalaxySwitchIsBriefedAndBegunInThatGalaxy () {
+		PlayerPrefsUtility.SetIsObjectiveLocked(1, 2, 0, 0);
+		Load("LevelsMap");
+		Play("wait 2.1", "click Galaxy2", "wait 2.2", "click Galaxy2Mission3", "wait 2.1", "click StartButton", "wait 0.1");
+		Play("click BeginButton", "wait 2.4");
+		Assert.Contains("Flurry event: Game Begin {Ship: Ship 1, Galaxy: Galaxy 2, Mission: Mission 3, Objective: Objective 1}", log.ToString());
+		Assert.Equal("Communication", Application.loadedLevelName);
+		Play("wait 10");
+		Assert.Equal(GP8Strings.G2_MI3_OBJ1_START[0], Shown("DialogueLabel"));
+	}
+
 	static void Brief (int mission, int objective) {
 		PlayerPrefsUtility.SetMissionNumber(mission);
 		PlayerPrefsUtility.SetObjectiveNumber(objective);
