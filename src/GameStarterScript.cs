@@ -27,9 +27,12 @@ public class GameStarterScript : MonoBehaviour {
 		PlayerPrefs.SetInt(Constants.KEY_AMMONATION_AVAILABLE, 1);
 
 		_camFollowScript = GameplayMainCamera.GetComponent<SU_CameraFollow>();
-		// The enemy count is parsed from a string constant, so that constant must hold a plain
-		// integer or Start throws.
-		_totalEnemies = int.Parse(Constants.VALUE_TOTAL_NUMBER_OF_ENEMIES);
+		// The training level counts its one enemy; every other level parses the count from a
+		// string constant, so that constant must hold a plain integer or Start throws.
+		if(Application.loadedLevelName == GP8Strings.RESOURCE_LEVEL_NAME_FOR_TRAINING)
+			_totalEnemies = 1;
+		else
+			_totalEnemies = int.Parse(Constants.VALUE_TOTAL_NUMBER_OF_ENEMIES);
 	}
 
 	void OnEnable() {

@@ -238,10 +238,13 @@ public class GameplayTests : GameTest {
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
 
-	[Fact]
-	public void TrainingFromTheMenuSendsOneWeakEnemyAndStaysOnceItIsDown () {
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void TrainingFromTheMenuSendsOneWeakEnemyAndEndsOnceItIsDown (bool afterLevelMap) {
 		Constants.VALUE_TOTAL_NUMBER_OF_ENEMIES = null;
 		Load("MainMenu");
+		if (afterLevelMap) Play("wait 3.5", "click PlayButton", "wait 3.5", "click BackButton", "wait 4.7");
 		Play("click TrainingButton", "wait 2.2");
 		Assert.Equal("Training", Application.loadedLevelName);
 		EnemiesScript enemy = Assert.Single(Enemies()).GetComponent<EnemiesScript>();
@@ -251,8 +254,10 @@ public class GameplayTests : GameTest {
 		Volley();
 		Play("wait 1");
 		Assert.True(enemy == null);
+		Assert.True(((GameStarterScript)UnityEngine.Object.FindObjectOfType(typeof(GameStarterScript)))._missionOver);
 		Play("wait 20");
 		Assert.Equal("Training", Application.loadedLevelName);
 		Assert.Empty(Enemies());
+		Assert.DoesNotContain("Exception", log.ToString());
 	}
 }
