@@ -40,7 +40,6 @@ public class EnemiesScript : MonoBehaviour
 
 	private void Start()
 	{
-		// Read once here; OnDestroy writes this value plus one.
 		TotalKills = PlayerPrefs.GetInt("TotalKills");
 
 		// The training level uses fixed values, so it does not need the VALUE_ settings to be
@@ -174,7 +173,7 @@ public class EnemiesScript : MonoBehaviour
 	
 		private void OnDestroy()
 		{				
-			TotalKills = TotalKills + 1;
+			TotalKills = PlayerPrefs.GetInt("TotalKills") + 1;
 			PlayerPrefs.SetInt("TotalKills",TotalKills);
 			
 			try

@@ -74,6 +74,20 @@ public class GameplayTests : GameTest {
 	}
 
 	[Fact]
+	public void TwoEnemiesAliveAtOnceAreEachCountedWhenShotDown () {
+		Mission("Gameplay", 0, 0, 0);
+		Play("wait 10.1");
+		GameObject[] both = Enemies();
+		Assert.Equal(2, both.Length);
+		for (int i = 0; i < 20 && (both[0] != null || both[1] != null); i++) {
+			Volley();
+			Play("wait 0.5");
+		}
+		Assert.True(both[0] == null && both[1] == null);
+		Assert.Equal(2, PlayerPrefs.GetInt("TotalKills"));
+	}
+
+	[Fact]
 	public void AMissileHomesOnTheTargetedEnemyAndDestroysIt () {
 		Mission("Gameplay", 0, 2, 0);
 		Play("wait 8", "click Button-Missile", "wait 1");
