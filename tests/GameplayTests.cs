@@ -49,7 +49,7 @@ public class GameplayTests : GameTest {
 		Assert.Single(Enemies());
 		Assert.True(Vector3.Distance(first.transform.position, ship.transform.position) < distance - 300);
 		Assert.True(Vector3.Angle(first.transform.forward, ship.transform.position - first.transform.position) < 1);
-		Assert.Equal(90, Bar("HealthBar"));
+		Assert.Contains("bar HealthBar = " + (100 - 2 * Constants.HealthDecreaseValue), Commands.Show());
 		Play("wait 0.6");
 		Assert.Equal(2, Enemies().Length);
 		Play("wait 10");

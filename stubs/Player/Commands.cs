@@ -75,8 +75,8 @@ public static class Commands {
 	}
 
 	/// <summary>
-	/// The loaded level, then every active label's text and sprite's name with its object's name;
-	/// a widget faded below full shows its alpha.
+	/// The loaded level, then every active label's text and sprite's name with its object's name,
+	/// then every active energy bar's current value; one faded below full shows its alpha.
 	/// </summary>
 	public static List<string> Show () {
 		List<string> lines = new List<string> { "level " + Application.loadedLevelName };
@@ -84,12 +84,16 @@ public static class Commands {
 			UILabel label = w as UILabel;
 			UISprite sprite = w as UISprite;
 			if (label == null && sprite == null) continue;
-			string line = (label != null ? "label " : "sprite ") + w.name + " = " + (label != null ? label.text.Replace("\n", "\\n") : sprite.spriteName);
-			float alpha = Alpha(w.transform);
-			if (alpha < 1f) line += " [alpha " + alpha.ToString("0.##", CultureInfo.InvariantCulture) + "]";
-			lines.Add(line);
+			lines.Add(Faded((label != null ? "label " : "sprite ") + w.name + " = " + (label != null ? label.text.Replace("\n", "\\n") : sprite.spriteName), w.transform));
 		}
+		foreach (EnergyBar bar in UnityEngine.Object.FindObjectsOfType(typeof(EnergyBar)))
+			lines.Add(Faded("bar " + bar.name + " = " + bar.valueCurrent, bar.transform));
 		return lines;
+	}
+
+	static string Faded (string line, Transform t) {
+		float alpha = Alpha(t);
+		return alpha < 1f ? line + " [alpha " + alpha.ToString("0.##", CultureInfo.InvariantCulture) + "]" : line;
 	}
 
 	static float Alpha (Transform t) {
