@@ -2,9 +2,10 @@ using UnityEngine;
 using Xunit;
 
 public class FacebookTests : GameTest {
-	readonly ScoreServer server = ScoreServer.Start();
+	ScoreServer server;
 
 	public FacebookTests () {
+		server = ScoreServer.Start();
 		Constants.FACEBOOK_BASE_URL = server.BaseUrl;
 		FB.Logout();
 	}
@@ -27,6 +28,9 @@ public class FacebookTests : GameTest {
 		Assert.Null(GameObject.Find("FacebookLoginButton"));
 		Play("click FacebookLogoutButton", "wait 0.5");
 		Assert.Null(GameObject.Find("FacebookLogoutButton"));
+		server.Dispose();
+		server = ScoreServer.Start();
+		Constants.FACEBOOK_BASE_URL = server.BaseUrl;
 		Play("click FacebookLoginButton", "wait 1");
 		Assert.Contains("User registration state: {\"isExist\":true}", log.ToString());
 		Assert.Equal(5000, PlayerPrefsUtility.GetTotalCoins());

@@ -7,19 +7,20 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts the engine afresh with its own PlayerPrefs file, from the project's folder,
+/// Each test starts the engine afresh with its own folder for the PlayerPrefs file, from the project's folder,
 /// with the player's scenes, and captures what the game prints.
 /// </summary>
 public abstract class GameTest : IDisposable {
 	protected readonly StringWriter log = new StringWriter();
 	readonly TextWriter stdout = Console.Out;
-	readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
+	readonly string folder = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N"));
 
 	protected GameTest () {
 		string dir = AppContext.BaseDirectory;
 		while (!File.Exists(Path.Combine(dir, "Assembly-CSharp.csproj"))) dir = Path.GetDirectoryName(dir);
 		Environment.CurrentDirectory = dir;
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
+		Directory.CreateDirectory(folder);
+		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", Path.Combine(folder, "PlayerPrefs.txt"));
 		Game.Register();
 		Host.Reset();
 		Host.internetReachable = true;
@@ -30,7 +31,7 @@ public abstract class GameTest : IDisposable {
 	public virtual void Dispose () {
 		Host.Reset();
 		Console.SetOut(stdout);
-		File.Delete(prefs);
+		Directory.Delete(folder, true);
 	}
 
 	protected static void Load (string scene) {

@@ -1,4 +1,5 @@
-// Stand-in for the game's score server: the four HTTP calls the scripts make, answered from what it was sent, kept in memory.
+// Stand-in for the game's score server: the four HTTP calls the scripts make, answered from what it was sent, kept in
+// ScoreServer.txt beside the PlayerPrefs file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -8,6 +9,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Text.Json;
 using System.Threading.Tasks;
+using UnityEngine;
 
 public class ScoreServer : IDisposable {
 	readonly HttpListener listener = new HttpListener();
@@ -16,12 +18,14 @@ public class ScoreServer : IDisposable {
 	readonly Dictionary<string, string> names = new Dictionary<string, string>();
 	readonly Dictionary<string, List<string>> friends = new Dictionary<string, List<string>>();
 	readonly Dictionary<string, long> scores = new Dictionary<string, long>();
+	readonly string file = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(PlayerPrefs.path)), "ScoreServer.txt");
 
 	/// <summary>The server's address, ending in "/": the value for Constants.FACEBOOK_BASE_URL.</summary>
 	public string BaseUrl { get; private set; }
 
 	ScoreServer (string baseUrl) {
 		BaseUrl = baseUrl;
+		Load();
 		listener.Prefixes.Add(baseUrl);
 		listener.Start();
 		Task.Run(Serve);
@@ -123,6 +127,7 @@ public class ScoreServer : IDisposable {
 		friends[player] = new List<string>(ids);
 		for (int i = 0; i < ids.Length; i++)
 			if (!registered.Contains(ids[i]) && i < friendNames.Length) names[ids[i]] = friendNames[i];
+		Save();
 		return Json(new Dictionary<string, object> { { "isExist", exists } });
 	}
 
@@ -135,6 +140,7 @@ public class ScoreServer : IDisposable {
 		long score;
 		if (!long.TryParse(Param(query, "score"), out score)) throw new ArgumentException("score is not a number");
 		scores[player] = score;
+		Save();
 		return Json(new Dictionary<string, object> { { "player", player }, { "score", score } });
 	}
 
@@ -163,6 +169,31 @@ public class ScoreServer : IDisposable {
 	string Name (string player) {
 		string name;
 		return names.TryGetValue(player, out name) ? name : "";
+	}
+
+	/// <summary>
+	/// One "kind id value" line, tab-separated, for each registered player, name, friend list and
+	/// score.
+	/// </summary>
+	void Load () {
+		if (!File.Exists(file)) return;
+		foreach (string line in File.ReadAllLines(file)) {
+			string[] p = line.Split('\t', 3);
+			if (p.Length != 3) continue;
+			if (p[0] == "player") registered.Add(p[1]);
+			else if (p[0] == "name") names[p[1]] = p[2];
+			else if (p[0] == "friends") friends[p[1]] = new List<string>(List(p[2]));
+			else if (p[0] == "score") scores[p[1]] = long.Parse(p[2]);
+		}
+	}
+
+	void Save () {
+		StringBuilder sb = new StringBuilder();
+		foreach (string player in registered) sb.Append("player\t").Append(player).Append("\t\n");
+		foreach (KeyValuePair<string, string> kv in names) sb.Append("name\t").Append(kv.Key).Append('\t').Append(kv.Value).Append('\n');
+		foreach (KeyValuePair<string, List<string>> kv in friends) sb.Append("friends\t").Append(kv.Key).Append('\t').Append(string.Join(",", kv.Value)).Append('\n');
+		foreach (KeyValuePair<string, long> kv in scores) sb.Append("score\t").Append(kv.Key).Append('\t').Append(kv.Value).Append('\n');
+		File.WriteAllText(file, sb.ToString());
 	}
 
 	static string Json (Dictionary<string, object> value) { return JsonSerializer.Serialize(value); }
