@@ -40,8 +40,6 @@ public class EnemiesScript : MonoBehaviour
 
 	private void Start()
 	{
-		TotalKills = PlayerPrefs.GetInt("TotalKills");
-
 		// The training level uses fixed values, so it does not need the VALUE_ settings to be
 		// loaded.
 		if(Application.loadedLevelName == GP8Strings.RESOURCE_LEVEL_NAME_FOR_TRAINING)

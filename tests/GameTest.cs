@@ -7,8 +7,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts the engine afresh with its own folder for the PlayerPrefs file, from the project's folder,
-/// with the player's scenes, and captures what the game prints.
+/// Each test starts the engine afresh with its own folder for the PlayerPrefs file, from the
+/// project's folder, with the player's scenes, and captures what the game prints.
 /// </summary>
 public abstract class GameTest : IDisposable {
 	protected readonly StringWriter log = new StringWriter();
