@@ -600,6 +600,9 @@ public class CommunicationScript : MonoBehaviour {
 			}
 
 
+			// Colliders off so neither button can close the screen a second time.
+			_skip.gameObject.GetComponent<BoxCollider> ().enabled = false;
+			_next.gameObject.GetComponent<BoxCollider> ().enabled = false;
 			_nextTweenPos.PlayReverse();
 			_skipTweenPos.PlayReverse();
 			
@@ -623,6 +626,8 @@ public class CommunicationScript : MonoBehaviour {
 
 
 
+		_skip.gameObject.GetComponent<BoxCollider> ().enabled = false;
+		_next.gameObject.GetComponent<BoxCollider> ().enabled = false;
 		_nextTweenPos.PlayReverse();
 		_skipTweenPos.PlayReverse();
 		MainPanel.PlayForward ();

@@ -30,15 +30,15 @@ public class DragAnimatorControl : MonoBehaviour {
 	public void OnSubmitButtonClick()
 	{
 		PlayerPrefs.SetFloat("attractxpos", AttractWindow.transform.localPosition.x);
-		// Stored y is the window's y plus 10; a window at y 100 saves 110, and AllocatePosition
-		// then places both window and button at 110.
-		PlayerPrefs.SetFloat("attractypos", AttractWindow.transform.localPosition.y+10f);
+		// Stored y is the window's y; a window at y 100 saves 100, and AllocatePosition then
+		// places both window and button at 100.
+		PlayerPrefs.SetFloat("attractypos", AttractWindow.transform.localPosition.y);
 		PlayerPrefs.SetFloat("firexpos", FireWindow.transform.localPosition.x);
-		PlayerPrefs.SetFloat("fireypos", FireWindow.transform.localPosition.y+10f);
+		PlayerPrefs.SetFloat("fireypos", FireWindow.transform.localPosition.y);
 		PlayerPrefs.SetFloat("missilexpos", MissileWindow.transform.localPosition.x);
-		PlayerPrefs.SetFloat("missileypos", MissileWindow.transform.localPosition.y+10f);
+		PlayerPrefs.SetFloat("missileypos", MissileWindow.transform.localPosition.y);
 		PlayerPrefs.SetFloat("accelerationxpos", AccelerationWindow.transform.localPosition.x);
-		PlayerPrefs.SetFloat("accelerationypos", AccelerationWindow.transform.localPosition.y+10f);
+		PlayerPrefs.SetFloat("accelerationypos", AccelerationWindow.transform.localPosition.y);
 		// Saving must come first because AllocatePosition reads these keys back; the HUD objects
 		// are shown again and the panel is closed.
 		AllocatePosition();

@@ -33,7 +33,7 @@ public class EnemiesScript : MonoBehaviour
 	public Transform explosionEffect;
 
 	private Transform[] _enemyLookAtObjects = new Transform[10];
-	private int index = 0;
+	private int index = -1;
 	private Transform thisTransform;
 	private Vector3 velocity = Vector3.zero;
 	private int TotalKills = 0;
@@ -41,19 +41,21 @@ public class EnemiesScript : MonoBehaviour
 	private void Start()
 	{
 		// The training level uses fixed values, so it does not need the VALUE_ settings to be
-		// loaded.
+		// loaded. Health from either applies only to an enemy whose spawner set none.
 		if(Application.loadedLevelName == GP8Strings.RESOURCE_LEVEL_NAME_FOR_TRAINING)
 		{
 			_enemySpawnRange = 1800;
 			smoothTime = 0.2f;
-			health = 1;
+			if(health == 0)
+				health = 1;
 			EnemyFireDelay = 8.0f;
 		}
 		else
 		{
 			_enemySpawnRange = int.Parse(Constants.VALUE_ENEMY_SPAWN_DISTANCE); 
 			smoothTime = float.Parse(Constants.VALUE_ENEMY_SPEED);
-			health = int.Parse(Constants.VALUE_ENEMY_HEALTH);
+			if(health == 0)
+				health = int.Parse(Constants.VALUE_ENEMY_HEALTH);
 			EnemyFireDelay = float.Parse(Constants.VALUE_FIRE_DELAY_ENEMIES);
 		}
 		
@@ -77,7 +79,7 @@ public class EnemiesScript : MonoBehaviour
 			
 		}
 		// Claims the first slot whose isBusy is false. If every slot is taken, followUpTarget
-		// keeps its inspector value and index stays 0.
+		// keeps its inspector value and index stays -1, so no slot is freed on destroy.
 		for(int i = 0; i < _enemyLookAtObjects.Length ; i ++)
 		{
 			if(!_enemyLookAtObjects[i].GetComponent<EnemyLookAtScript>().isBusy)
@@ -173,12 +175,14 @@ public class EnemiesScript : MonoBehaviour
 		{				
 			TotalKills = PlayerPrefs.GetInt("TotalKills") + 1;
 			PlayerPrefs.SetInt("TotalKills",TotalKills);
+			SU_laserHelper.EnemyDestroyedListener -= OnEnemyDestroyWithLaser;
 			
 			try
 			{
 				// During a scene unload the tracking object may already be gone, and the exception
 				// is ignored.
-				_enemyLookAtObjects[index].GetComponent<EnemyLookAtScript>().isBusy = false;
+				if(index >= 0)
+					_enemyLookAtObjects[index].GetComponent<EnemyLookAtScript>().isBusy = false;
 			}
 			catch(MissingReferenceException)
 			{

@@ -139,11 +139,11 @@ public class EnemyHandlerScript : MonoBehaviour {
 		                                    _spaceShip.transform.position.z+zPos);
 		
 		
-		// Health is written onto the loaded prefab before Instantiate so the new copy starts with
-		// it.
+		// Health is written onto the new copy, before its Start runs, so the loaded prefab keeps
+		// its own value.
 		GameObject enemy = Utils.GetPrefabFromResourcesOfType(PREFAB_TYPE.GAMEPLAY, _enemiesCollection[enemyType]) as GameObject;
+		enemy = Instantiate(enemy,enemyIntialPos,Quaternion.identity) as GameObject;
 		enemy.GetComponent<EnemiesScript>().health = _enemiesCollectionHeatlh[enemyType];
-		Instantiate(enemy,enemyIntialPos,Quaternion.identity);
 	}
 	
 	/// <summary>
@@ -170,8 +170,8 @@ public class EnemyHandlerScript : MonoBehaviour {
 		                                    _spaceShip.transform.position.z+zPos);
 		
 		GameObject enemy = Utils.GetPrefabFromResourcesOfType(PREFAB_TYPE.GAMEPLAY, _enemiesCollection[currentEnemy]) as GameObject;
+		enemy = Instantiate(enemy,enemyIntialPos,Quaternion.identity) as GameObject;
 		enemy.GetComponent<EnemiesScript>().health = _enemiesCollectionHeatlh[currentEnemy];
-		Instantiate(enemy,enemyIntialPos,Quaternion.identity);
 	}
 	
 	/// <summary>

@@ -21,9 +21,9 @@ public class ExperienceXP : MonoBehaviour {
 		int xp = PlayerPrefsUtility.GetXPLevel ();
 		int userLevel = PlayerPrefsUtility.GetUserLevel ();
 
-		// Raises the level by at most one per call, even if XP has passed several thresholds.
-		// Needs userLevel + 2 <= LevelAccrodingXP.Length.
-		if ((LevelAccrodingXP [userLevel + 1]) <= xp) {
+		// Raises the level by at most one per call, even if XP has passed several thresholds. The
+		// level stops two below the table's length, so the next threshold is always there.
+		if (userLevel + 2 < LevelAccrodingXP.Length && (LevelAccrodingXP [userLevel + 1]) <= xp) {
 			PlayerPrefsUtility.SetUserLevel (userLevel+1);
 		}
 	}

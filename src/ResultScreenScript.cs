@@ -360,11 +360,6 @@ public class ResultScreenScript : MonoBehaviour {
 	{
 		GP8UtilityAdvertisement.ShowBannerAds (false);
 		GP8UtilityAdvertisement.ShowInterstitial("Result");
-		// These posts use the XP, level and kills read in Start, so this round's XP is not part of
-		// them.
-		GP8UtilityLeaderboardsAndAchievements.PostDataToLeaderboards (XP, LeaderBoardsIds [0]);
-		GP8UtilityLeaderboardsAndAchievements.PostDataToLeaderboards (Level, LeaderBoardsIds [1]);
-		GP8UtilityLeaderboardsAndAchievements.PostDataToLeaderboards (number_of_kills, LeaderBoardsIds [2]);
 		// The thruster power-up flag is cleared on both success and failure.
 		Constants.POWER_UPS_THRUSTER_SELECTED = false;
 		// The save must come before the labels below, because they read level and XP back from
@@ -374,6 +369,11 @@ public class ResultScreenScript : MonoBehaviour {
 		// ChangeXPLevel sets maxXpOnUserLevel, which the XP NEEDED label reads, so it must run
 		// first.
 		ChangeXPLevel();
+		// Posted after the save and the level change, so this round's XP and level are part of
+		// them; the kills were read in Start.
+		GP8UtilityLeaderboardsAndAchievements.PostDataToLeaderboards (PlayerPrefsUtility.GetXPLevel (), LeaderBoardsIds [0]);
+		GP8UtilityLeaderboardsAndAchievements.PostDataToLeaderboards (PlayerPrefsUtility.GetUserLevel (), LeaderBoardsIds [1]);
+		GP8UtilityLeaderboardsAndAchievements.PostDataToLeaderboards (number_of_kills, LeaderBoardsIds [2]);
         coinsForThisRound.text = " +" + coinsRewardForThisRound.ToString();
         HealthCoinLabel.text = " +" + healthRewardForThisRound.ToString();
         TotalCoinsLabel.text = " +" + totalRewardForCoins.ToString();

@@ -70,7 +70,7 @@ public class SU_laserHelper : MonoBehaviour
     {
         if (_playerHealth <= 0) {
 
-            StartCoroutine (Utils.Shake (Constants.CameraShakeDurationOnDestroy, Constants.CameraShakeDurationOnDestroy));
+            StartCoroutine (Utils.Shake (Constants.CameraShakeDurationOnDestroy, Constants.CameraShakeMagnitudeOnDestroy));
 
             //Instantiate the explosion at the ship`s position, then destroy the PlayerSpaceShip
             Instantiate (explosionEffect, _hit.transform.position, _rotation);

@@ -61,12 +61,16 @@ public class GameplayTests : GameTest {
 		Mission("Gameplay", 0, 2, 0);
 		Play("wait 8");
 		EnemiesScript enemy = Enemies()[0].GetComponent<EnemiesScript>();
+		Assert.Equal(12, enemy.health);
+		Assert.Equal(0, ((GameObject)Resources.Load(Constants.PATH_PREFAB_GAMEPLAY + "Enemy2")).GetComponent<EnemiesScript>().health);
 		Volley();
 		Play("wait 1");
-		Assert.Equal(1, enemy.health);
+		Assert.Equal(10, enemy.health);
 		Assert.Equal(4000 - 2 * Constants.AmmonationSubCountLaser, Bar("AmmoBar"));
-		Volley();
-		Play("wait 1");
+		for (int i = 0; i < 5; i++) {
+			Volley();
+			Play("wait 1");
+		}
 		Assert.True(enemy == null);
 		Assert.NotNull(GameObject.Find("Explosion(Clone)"));
 		Assert.Equal(1, PlayerPrefs.GetInt("TotalKills"));
@@ -89,7 +93,7 @@ public class GameplayTests : GameTest {
 
 	[Fact]
 	public void AMissileHomesOnTheTargetedEnemyAndDestroysIt () {
-		Mission("Gameplay", 0, 2, 0);
+		Mission("Gameplay", 0, 0, 0);
 		Play("wait 8", "click Button-Missile", "wait 1");
 		Assert.Empty(Enemies());
 		Assert.NotNull(GameObject.Find("Explosion(Clone)"));
@@ -99,7 +103,7 @@ public class GameplayTests : GameTest {
 	public void AMissileOnlyShakesAToughEnemyAndTwoIsTheMissionsLimit () {
 		Mission("Gameplay", 2, 4, 0);
 		Play("wait 8", "click Button-Missile", "wait 1");
-		Assert.Equal(6, Assert.Single(Enemies()).GetComponent<EnemiesScript>().health);
+		Assert.Equal(50, Assert.Single(Enemies()).GetComponent<EnemiesScript>().health);
 		Assert.Equal(1, GameObject.Find("LaserImpact(Clone)").transform.Find("light").light.intensity);
 		Play("click Button-Missile", "click Button-Missile", "wait 0.1");
 		Assert.Equal(1, Count("HomingMissile(Clone)"));
@@ -255,18 +259,20 @@ public class GameplayTests : GameTest {
 	[Theory]
 	[InlineData(false)]
 	[InlineData(true)]
-	public void TrainingFromTheMenuSendsOneWeakEnemyAndEndsOnceItIsDown (bool afterLevelMap) {
+	public void TrainingFromTheMenuSendsOneEnemyAndEndsOnceItIsDown (bool afterLevelMap) {
 		Constants.VALUE_TOTAL_NUMBER_OF_ENEMIES = null;
 		Load("MainMenu");
 		if (afterLevelMap) Play("wait 3.5", "click PlayButton", "wait 3.5", "click BackButton", "wait 4.7");
 		Play("click TrainingButton", "wait 2.2");
 		Assert.Equal("Training", Application.loadedLevelName);
 		EnemiesScript enemy = Assert.Single(Enemies()).GetComponent<EnemiesScript>();
-		Assert.Equal(1, enemy.health);
+		Assert.Equal(9, enemy.health);
 		Assert.Equal(8, enemy.EnemyFireDelay);
 		Play("wait 8");
-		Volley();
-		Play("wait 1");
+		for (int i = 0; i < 5; i++) {
+			Volley();
+			Play("wait 1");
+		}
 		Assert.True(enemy == null);
 		Assert.True(((GameStarterScript)UnityEngine.Object.FindObjectOfType(typeof(GameStarterScript)))._missionOver);
 		Play("wait 20");

@@ -194,8 +194,8 @@ public class HangarTests : GameTest {
 		OpenSettings();
 		Play("click AutoTargetSwitch", "press FireWindow", "drag FireWindow -100 20", "release FireWindow", "click LayoutSubmit", "wait 0.1");
 		Assert.Equal(-198.39f, PlayerPrefs.GetFloat("firexpos"), 2);
-		Assert.Equal(130.63f, PlayerPrefs.GetFloat("fireypos"), 2);
-		Assert.Equal(223f, PlayerPrefs.GetFloat("attractypos"), 2);
+		Assert.Equal(120.63f, PlayerPrefs.GetFloat("fireypos"), 2);
+		Assert.Equal(213f, PlayerPrefs.GetFloat("attractypos"), 2);
 		Assert.Null(GameObject.Find("FireWindow"));
 		Assert.NotNull(Shown("HealthBarPreview"));
 		Assert.NotNull(Shown("AmmoBarPreview"));
@@ -236,7 +236,9 @@ public class HangarTests : GameTest {
 		Assert.False(Commands.Click("PauseResume"));
 		Assert.False(Commands.Click("Button-Missile"));
 		Play("click AutoTargetSwitch", "press FireWindow", "drag FireWindow -100 20", "release FireWindow", "click LayoutSubmit");
-		Vector3 saved = new Vector3(-198.39188f, 130.6259f, 0);
+		Vector3 saved = new Vector3(-198.39188f, 120.6259f, 0);
+		Assert.Equal(saved, GameObject.Find("Button-Fire").transform.localPosition);
+		Play("click AutoTargetSwitch", "click LayoutSubmit");
 		Assert.Equal(saved, GameObject.Find("Button-Fire").transform.localPosition);
 		Play("click SettingsBackButton", "wait 0.1");
 		Assert.Null(GameObject.Find("Settings"));

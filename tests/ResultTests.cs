@@ -37,7 +37,7 @@ public class ResultTests : GameTest {
 		Play("wait 0.5");
 		Assert.Equal(0.35f, GameObject.Find("XPLevel").GetComponent<UISprite>().fillAmount, 3);
 		string said = log.ToString();
-		Assert.Contains("Play Games: score 0 posted to YOUR_LEADERBOARD_ID_1", said);
+		Assert.Contains("Play Games: score 100 posted to YOUR_LEADERBOARD_ID_1", said);
 		Assert.Contains("Play Games: score 0 posted to YOUR_LEADERBOARD_ID_2", said);
 		Assert.Contains("Play Games: score 7 posted to YOUR_LEADERBOARD_ID_3", said);
 		Assert.Contains("Chartboost: show interstitial at Result", said);
@@ -55,6 +55,19 @@ public class ResultTests : GameTest {
 		Assert.Equal("XP NEEDED: 488", Shown("RequiredXpLabel"));
 		Play("wait 0.5");
 		Assert.Equal(0.05f, GameObject.Find("XPLevel").GetComponent<UISprite>().fillAmount, 3);
+	}
+
+	[Fact]
+	public void AtTheTablesLastLevelMoreXpKeepsTheLevelAndTheScreensStillShow () {
+		PlayerPrefsUtility.SetUserLevel(13);
+		PlayerPrefsUtility.SetXPLevel(46000);
+		Win(0, 0, 0);
+		Assert.Equal(13, PlayerPrefsUtility.GetUserLevel());
+		Assert.Equal("Level: 14", Shown("LevelLabel"));
+		Assert.Equal("CURRENT XP: 46100", Shown("UserXpLabel"));
+		Load("MainMenu");
+		Assert.Equal("CURRENT XP: 46100", Shown("XPCurrentLabel"));
+		Assert.DoesNotContain("Exception", log.ToString());
 	}
 
 	[Fact]
