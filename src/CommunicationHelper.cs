@@ -20,8 +20,8 @@ public class CommunicationHelper : MonoBehaviour
 		{
 			if(instance == null)
 			{
-				// The level name is checked only on the first access; later calls reuse the prefab
-				// created then.
+				// The level name is checked on the first access in a scene; later calls reuse the
+				// prefab created then, which carries the instance.
 				if(Application.loadedLevelName == GP8Strings.RESOURCE_LEVEL_NAME_FOR_TRAINING)
 				{
 					_communicationHelperObject = (GameObject)GameObject.Instantiate(Utils.GetPrefabFromResourcesOfType(PREFAB_TYPE.COMMUNICATION, "TrainingCommunicationPrefab1"));
@@ -30,7 +30,7 @@ public class CommunicationHelper : MonoBehaviour
 				{
 					_communicationHelperObject = (GameObject)GameObject.Instantiate(Utils.GetPrefabFromResourcesOfType(PREFAB_TYPE.COMMUNICATION, "CommunicationPrefab"));
 				}
-				instance = new CommunicationHelper();
+				instance = _communicationHelperObject.AddComponent<CommunicationHelper>();
 			}
 			return instance;
 

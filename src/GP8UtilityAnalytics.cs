@@ -32,7 +32,7 @@ public class GP8UtilityAnalytics : MonoBehaviour {
     /// <param name="_eventName">_event name.</param>
     public static void AnalyticsLogTimedEvent(string _eventName)
     {
-        FlurryAndroid.endTimedEvent(_eventName);
+        FlurryAndroid.logEvent(_eventName, true);
     }
 
     /// <summary>
@@ -42,7 +42,7 @@ public class GP8UtilityAnalytics : MonoBehaviour {
     /// <param name="_logEventDictionary">_log event dictionary.</param>
     public static void AnalyticsLogTimedEventWithParameters(string _eventName, Dictionary<string, string> _logEventDictionary)
     {
-        FlurryAndroid.endTimedEvent(_eventName);
+        FlurryAndroid.logEvent(_eventName, _logEventDictionary, true);
     }
 
     /// <summary>
@@ -63,7 +63,7 @@ public class GP8UtilityAnalytics : MonoBehaviour {
     /// <param name="_logEventDictionary">_log event dictionary.</param>
     public static void AnalyticsEndTimedEventWithParameters(string _eventName, Dictionary<string, string> _logEventDictionary)
     {
-        // Passing true logs the event as timed, with these parameters attached.
-        FlurryAndroid.logEvent(_eventName, _logEventDictionary, true);
+        // Closes the running timed event of this name, with these parameters attached.
+        FlurryAndroid.endTimedEvent(_eventName, _logEventDictionary);
     }
 }

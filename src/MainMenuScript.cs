@@ -100,7 +100,7 @@ public class MainMenuScript : ScenesBase
         orbit13.transform.localEulerAngles += new Vector3(0, 0, 0.15f);
         orbit14.transform.localEulerAngles -= new Vector3(0, 0, .2f);
         //-------------KEYS-------------//
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             popupObject.ShowPopupWithYesNoButton("Are you sure you want to quit?");
             return;
@@ -163,7 +163,8 @@ public class MainMenuScript : ScenesBase
     {
         if (Utils.CheckForInternetConnectivity())
         {
-            // isFBLoggedInSuccessfullyCalled blocks a second login attempt until logout clears it.
+            // isFBLoggedInSuccessfullyCalled blocks a second login attempt until logout or a failed
+            // login clears it.
             if (!FB.IsLoggedIn && !isFBLoggedInSuccessfullyCalled)
             {
                 // Locks the menu buttons until the login callback, a hide callback or server
@@ -210,6 +211,10 @@ public class MainMenuScript : ScenesBase
         {
             OnLoggedIn();
         }
+        else
+        {
+            isFBLoggedInSuccessfullyCalled = false;
+        }
     }
     void OnLoggedIn()
     {
@@ -219,9 +224,13 @@ public class MainMenuScript : ScenesBase
     }
     void GetUserInfo(FBResult result)
     {
-        // Assumes the response has string "id" and "name" fields; a failed request or missing key
-        // will throw here.
+        // The response needs string "id" and "name" fields; a failed request or a missing key
+        // ends the lookup here.
         Dictionary<string, object> dict = Json.Deserialize(result.Text) as Dictionary<string, object>;
+        if (dict == null || !dict.ContainsKey("id") || !dict.ContainsKey("name"))
+        {
+            return;
+        }
         string id = (string)dict["id"];
         string name = (string)dict["name"];
         string[] splitWords = name.Split(' ');
@@ -239,8 +248,13 @@ public class MainMenuScript : ScenesBase
         string IDList = string.Empty;
         string friendList = string.Empty;
         Dictionary<string, object> dict = Json.Deserialize(result.Text) as Dictionary<string, object>;
-        // Friends come from the "data" array; each entry needs "id" and "name".
-        List<object> friends = dict["data"] as List<object>;
+        // Friends come from the "data" array; each entry needs "id" and "name". A failed request
+        // counts as no friends, so the player is still registered.
+        List<object> friends = new List<object>();
+        if (dict != null && dict.ContainsKey("data"))
+        {
+            friends = dict["data"] as List<object>;
+        }
         Debug.Log("Friend's Count: " + friends.Count);
         foreach (object friend in friends)
         {

@@ -90,6 +90,11 @@ public class PopupScript : MonoBehaviour
             Application.LoadLevel("Store");
         }
 
+        if (Application.loadedLevelName == GP8Strings.RESOURCE_LEVEL_NAME_FOR_LEVEL_MAP)
+        {
+            UICamera.eventReceiverMask = ~(1 << LayerMask.NameToLayer("popup"));
+        }
+
         if (Application.loadedLevelName == GP8Strings.RESOURCE_LEVEL_NAME_FOR_MAIN_SCENE)
         {
             // Yes on the main scene quits the application. This has no effect in the editor.
@@ -106,9 +111,9 @@ public class PopupScript : MonoBehaviour
             UICamera.eventReceiverMask = (1 << LayerMask.NameToLayer("UI-Gameplay"));
         }
 
-        if (Application.loadedLevelName == GP8Strings.RESOURCE_LEVEL_NAME_FOR_MAIN_SCENE)
+        if ((Application.loadedLevelName == GP8Strings.RESOURCE_LEVEL_NAME_FOR_MAIN_SCENE) || (Application.loadedLevelName == GP8Strings.RESOURCE_LEVEL_NAME_FOR_LEVEL_MAP))
         {
-            // No on the main scene only restores input and hides the popup.
+            // No on the main scene or the level map only restores input and hides the popup.
             UICamera.eventReceiverMask = ~(1 << LayerMask.NameToLayer("popup"));
         }
         this.ReverseTweens();

@@ -15,6 +15,7 @@ public class PowerupsButtonHandler : MonoBehaviour
     public GameObject PopupPanel;
     public PopupScript popupHandler;
     public UICamera UICamera;
+    private bool isBeginPressed;
     private void Start()
     {
         GP8UtilityAdvertisement.ShowBannerAdsOnBottom();
@@ -31,6 +32,12 @@ public class PowerupsButtonHandler : MonoBehaviour
 
     public void OnBeginButtonPressed()
     {
+        // The screen begins once; a second tap during the wait does nothing.
+        if (isBeginPressed)
+        {
+            return;
+        }
+        isBeginPressed = true;
         GameplaySoundControllerScript.StopAllAudioSourcesForMusics();
         base.StartCoroutine("LoadNextLevel");
     }

@@ -15,17 +15,17 @@ public class SettingsScript : MonoBehaviour {
 		ChangeSwitchUI(music, PlayerPrefsUtility.GetMusicOptionOnOff());
 		ChangeSwitchUI(SFX, PlayerPrefsUtility.GetSFXOptionOnOff());
 		ChangeSwitchUI(Autotarget, PlayerPrefsUtility.GetAutoTargetOptionOnOff());
-		// The slider shows stored sensitivity minus 1, while the click handler stores 4.5 times
-		// the slider value; slider 0.5 stores 2.25, which reads back as 1.25.
-		sensitivity.value = PlayerPrefsUtility.GetJoystickSensitivity() - 1;
+		// The click handler stores 4.5 times the slider value, so the slider shows the stored
+		// sensitivity divided by 4.5; slider 0.5 stores 2.25, which reads back as 0.5.
+		sensitivity.value = PlayerPrefsUtility.GetJoystickSensitivity() / 4.5f;
 		
 	}
 		
 	// Update is called once per frame
 	void Update () {
-		// GetKey is true on every frame the key is held, so the back action can run more than
-		// once.
-		if( Input.GetKey (KeyCode.Escape) ) {
+		// GetKeyDown is true only on the frame the key goes down, so the back action runs once a
+		// press.
+		if( Input.GetKeyDown (KeyCode.Escape) ) {
 			OnBackButtonClick();
 		}
 	}

@@ -124,6 +124,8 @@ public class UpgradesUIHandler : MonoBehaviour {
 	
 	void onThrusterButton()
 	{
+		if(ThursterUpgradeLevel == 3)
+			return;
 		if(ThrusterValue[ThursterUpgradeLevel] <= PlayerPrefsUtility.GetTotalCoins())
 		{
 			CashUtitlity.DeductCoinsAfterBuying(ThrusterValue[ThursterUpgradeLevel]);
@@ -138,6 +140,8 @@ public class UpgradesUIHandler : MonoBehaviour {
 	}
 	void onShieldButton()
 	{
+		if(ShieldUpgradeLevel == 3)
+			return;
 		if(ShieldValue[ShieldUpgradeLevel] <= PlayerPrefsUtility.GetTotalCoins())
 		{
 			CashUtitlity.DeductCoinsAfterBuying(ShieldValue[ShieldUpgradeLevel]);
@@ -151,6 +155,8 @@ public class UpgradesUIHandler : MonoBehaviour {
 	}
 	void onAmmoButton()
 	{
+		if(AmmoUpgradeLevel == 3)
+			return;
 		if(AmmoValue[AmmoUpgradeLevel] <= PlayerPrefsUtility.GetTotalCoins())
 		{
 			CashUtitlity.DeductCoinsAfterBuying(AmmoValue[AmmoUpgradeLevel]);
@@ -198,7 +204,7 @@ public class UpgradesUIHandler : MonoBehaviour {
 		TotalCoins.text = PlayerPrefsUtility.GetTotalCoins().ToString();
 		
 		TotalEmarlds.text = PlayerPrefsUtility.GetTotalEmeralds().ToString();
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			onBack();	
 		}

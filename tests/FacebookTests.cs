@@ -37,6 +37,23 @@ public class FacebookTests : GameTest {
 	}
 
 	[Fact]
+	public void ALostConnectionNeitherBlocksALaterLoginNorStopsTheMenu () {
+		Load("MainMenu");
+		Play("wait 2", "click FacebookLoginButton");
+		Host.internetReachable = false;
+		Play("wait 1");
+		Assert.False(FB.IsLoggedIn);
+		Host.internetReachable = true;
+		Play("click FacebookLoginButton", "wait 1");
+		Assert.Equal("5000", Shown("CoinsLabel"));
+		Host.internetReachable = false;
+		Load("MainMenu");
+		Play("wait 3");
+		Assert.NotNull(Shown("PlayButton"));
+		Assert.DoesNotContain("Exception", log.ToString());
+	}
+
+	[Fact]
 	public void WithoutAConnectionTheButtonDoesNothing () {
 		Host.internetReachable = false;
 		Load("MainMenu");

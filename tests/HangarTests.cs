@@ -121,6 +121,7 @@ public class HangarTests : GameTest {
 		Play("click ThrusterButton", "click AmmoButton", "wait 0.1");
 		Assert.Equal("LEVEL 3", Shown("ThrusterLevelLabel"));
 		Assert.Equal("500", Shown("TotalCoins"));
+		Assert.DoesNotContain("Exception", log.ToString());
 		Play("click BackButton", "wait 0.1");
 		Assert.Equal("Hanger", Application.loadedLevelName);
 		Assert.Equal(3, PlayerPrefs.GetInt("Ship1Thruster"));
@@ -180,13 +181,15 @@ public class HangarTests : GameTest {
 	}
 
 	[Fact]
-	public void TheSliderSavesFourAndAHalfTimesItsValue () {
+	public void TheSliderSavesFourAndAHalfTimesItsValueAndShowsItAgain () {
 		OpenSettings();
 		Play("drag SensitivitySlider 40 0");
 		Assert.Equal(1.5f, PlayerPrefsUtility.GetJoystickSensitivity());
 		Play("click SensitivitySlider");
-		Assert.Equal(3.15f, PlayerPrefsUtility.GetJoystickSensitivity(), 3);
-		Assert.Equal(3.15f, Constants.JoystickSenstivity, 3);
+		Assert.Equal(2.4f, PlayerPrefsUtility.GetJoystickSensitivity(), 3);
+		Assert.Equal(2.4f, Constants.JoystickSenstivity, 3);
+		Play("click SettingsBackButton", "wait 3", "click SettingButton", "wait 0.1");
+		Assert.Equal(0.533f, GameObject.Find("SensitivitySlider").GetComponent<UISlider>().value, 3);
 	}
 
 	[Fact]

@@ -81,6 +81,7 @@ public sealed class FB {
 
 	static FBResult Answer (string query, Facebook.HttpMethod method) {
 		if (!loggedIn) return new FBResult("", "not logged in");
+		if (Application.internetReachability == NetworkReachability.NotReachable) return new FBResult("", "network unavailable");
 		if (method != Facebook.HttpMethod.GET) return new FBResult("", "unsupported method " + method);
 		if (query == "/me") return new FBResult(JsonSerializer.Serialize(User(me)), null);
 		if (query == "/me/friends") return new FBResult(FriendsJson(), null);

@@ -20,12 +20,20 @@ public static class FlurryAndroid {
 		Debug.Log("Flurry event: " + eventName);
 	}
 
+	public static void logEvent (string eventName, bool isTimed) {
+		logEvent(eventName, null, isTimed);
+	}
+
 	public static void logEvent (string eventName, Dictionary<string, string> parameters, bool isTimed) {
 		Debug.Log("Flurry " + (isTimed ? "timed event: " : "event: ") + eventName + " " + Format(parameters));
 	}
 
 	public static void endTimedEvent (string eventName) {
 		Debug.Log("Flurry timed event ended: " + eventName);
+	}
+
+	public static void endTimedEvent (string eventName, Dictionary<string, string> parameters) {
+		Debug.Log("Flurry timed event ended: " + eventName + " " + Format(parameters));
 	}
 
 	static string Format (Dictionary<string, string> parameters) {

@@ -8,9 +8,9 @@ public static class UpgradesScene {
 		GameObject root = camera.transform.parent.gameObject;
 		GameObject controller = new GameObject("UpgradesController");
 		UpgradesUIHandler upgrades = controller.AddComponent<UpgradesUIHandler>();
-		upgrades.ThrusterValue = new int[] { 500, 1200, 2500, 0 };
-		upgrades.ShieldValue = new int[] { 400, 1000, 2000, 0 };
-		upgrades.AmmoValue = new int[] { 300, 800, 1600, 0 };
+		upgrades.ThrusterValue = new int[] { 500, 1200, 2500 };
+		upgrades.ShieldValue = new int[] { 400, 1000, 2000 };
+		upgrades.AmmoValue = new int[] { 300, 800, 1600 };
 		upgrades.ThrusterLevelLabelNumber = new int[] { 0, 1, 2, 3 };
 		upgrades.ShieldLevelLabelNumber = new int[] { 0, 1, 2, 3 };
 		upgrades.AmmoLevelLabelNumber = new int[] { 0, 1, 2, 3 };
