@@ -22,9 +22,8 @@ public class GameSceneMenuScript : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// GetKey is true every frame the key is held, so OnPause runs repeatedly; the restart of
-		// AnimateCloud there keeps just one running.
-		if(Input.GetKey(KeyCode.Escape))
+		// GetKeyDown is true only on the frame the key goes down, so OnPause runs once a press.
+		if(Input.GetKeyDown(KeyCode.Escape))
 			OnPause();
 	}
 	

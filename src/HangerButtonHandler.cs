@@ -159,8 +159,8 @@ public class HangerButtonHandler : MonoBehaviour
 		// deducted.
 		TotalCoins.text=PlayerPrefsUtility.GetTotalCoins().ToString();
 		TotalEmarlds.text = PlayerPrefsUtility.GetTotalEmeralds().ToString();
-		// GetKey stays true while the key is held, so onBack can run on several frames in a row.
-		if(Input.GetKey(KeyCode.Escape))
+		// GetKeyDown is true only on the frame the key goes down, so onBack runs once a press.
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			onBack();
 		}

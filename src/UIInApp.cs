@@ -72,7 +72,7 @@ public class UIInApp : ScenesBase {
 		TotalCash.text = PlayerPrefsUtility.GetTotalCoins().ToString();
 		TotalEmarld.text = PlayerPrefsUtility.GetTotalEmeralds().ToString();
 		
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			onBack();
 		}
