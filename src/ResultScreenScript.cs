@@ -23,9 +23,7 @@ public class ResultScreenScript : MonoBehaviour {
     public int XPEarnedThisRound;
     private float xpmultiplier;
     private ExperienceXP experienceXP;
-	private int XP;
 	private int number_of_kills;
-	private int Level;
 	private string[] LeaderBoardsIds = new string[3]; 
 	private int MissionNum, GalaxyNum, ObjectiveNum;
 
@@ -54,8 +52,6 @@ public class ResultScreenScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		XP = PlayerPrefsUtility.GetXPLevel();
-		Level = PlayerPrefsUtility.GetUserLevel();
 		number_of_kills = PlayerPrefs.GetInt("TotalKills");
 		LeaderBoardsIds[0] = GP8Strings.GAME_CENTER_IDS[0];
 		LeaderBoardsIds[1] = GP8Strings.GAME_CENTER_IDS[1];
