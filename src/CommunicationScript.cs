@@ -70,7 +70,7 @@ public class CommunicationScript : MonoBehaviour {
 		Debug.Log("fdfdfdfddf "+Constants.VALUE_GAMEPLAY_STATUS);
 
 		// The status string decides both the music and whether start or finish lines are used.
-		if( Constants.VALUE_GAMEPLAY_STATUS=="gameplay_start" )
+		if( Constants.VALUE_GAMEPLAY_STATUS==Constants.KEY_GAMEPLAY_START )
 		{
 			GameplaySoundControllerScript.PlayCommunicationsBgMusic("start");
 
@@ -309,7 +309,7 @@ public class CommunicationScript : MonoBehaviour {
 				}
 			}
 		}
-		else if( Constants.VALUE_GAMEPLAY_STATUS=="gameplay_finish" )
+		else if( Constants.VALUE_GAMEPLAY_STATUS==Constants.KEY_GAMEPLAY_FINISH )
 		{
 			// Finish lines exist only for objectives 0 and 1; for other values _dialogues keeps
 			// whatever it held before.
@@ -657,7 +657,7 @@ public class CommunicationScript : MonoBehaviour {
 	}
 	IEnumerator LoadNextLevel() 
 	{
-		if( Constants.VALUE_GAMEPLAY_STATUS=="gameplay_start" )
+		if( Constants.VALUE_GAMEPLAY_STATUS==Constants.KEY_GAMEPLAY_START )
 		{
 			// Setting _levelEnd makes Update push the ship away and keep the camera on it during
 			// the 4 s wait.
@@ -677,9 +677,9 @@ public class CommunicationScript : MonoBehaviour {
 				Constants.KEY_LEVEL_TO_LOAD = GP8Strings.RESOURCE_LEVEL_NAME_FOR_SURVIVAL_MODE;
 			}
 			
-			Application.LoadLevel("Loading");
+			Application.LoadLevel(GP8Strings.RESOURCE_LEVEL_NAME_FOR_LOADING_SCENE);
 		}
-		else if( Constants.VALUE_GAMEPLAY_STATUS=="gameplay_finish" )
+		else if( Constants.VALUE_GAMEPLAY_STATUS==Constants.KEY_GAMEPLAY_FINISH )
 		{
 			// The thruster power-up selection is cleared before the results are shown.
 			Constants.POWER_UPS_THRUSTER_SELECTED = false;

@@ -32,7 +32,7 @@ public class Constants
     public static int CollectableSpawnRange = 2000;
     public static int CollectableDestroyRange = 3000;
     /// <summary>
-    /// Same value that EnemiesScript hard-codes as the spawn range for the training level.
+    /// The spawn range that EnemiesScript gives the training level's enemy.
     /// </summary>
     public static int EnemySpawnRange = 1800;
     public static int HealthDecreaseValue = 5;

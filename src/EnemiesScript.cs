@@ -44,7 +44,7 @@ public class EnemiesScript : MonoBehaviour
 		// loaded. Health from either applies only to an enemy whose spawner set none.
 		if(Application.loadedLevelName == GP8Strings.RESOURCE_LEVEL_NAME_FOR_TRAINING)
 		{
-			_enemySpawnRange = 1800;
+			_enemySpawnRange = Constants.EnemySpawnRange;
 			smoothTime = 0.2f;
 			if(health == 0)
 				health = 1;

@@ -68,7 +68,7 @@ public class GameSceneMenuScript : MonoBehaviour
 			// The Loading scene reads KEY_LEVEL_TO_LOAD to pick the scene to open next; here it
 			// reloads the current one.
 			Constants.KEY_LEVEL_TO_LOAD = Application.loadedLevelName;
-			Application.LoadLevel("Loading");
+			Application.LoadLevel(GP8Strings.RESOURCE_LEVEL_NAME_FOR_LOADING_SCENE);
 	}
 
 public GameObject Pause_Panel;
@@ -94,8 +94,8 @@ public GameObject Pause_Panel;
 			GameplaySoundControllerScript.StopAllAudioSourcesForMusics();
 			StopCoroutine("AnimateCloud");
 			Time.timeScale = 1.0f;
-			Constants.KEY_LEVEL_TO_LOAD = "MainMenu";
-			Application.LoadLevel("Loading");
+			Constants.KEY_LEVEL_TO_LOAD = GP8Strings.RESOURCE_LEVEL_NAME_FOR_MAIN_SCENE;
+			Application.LoadLevel(GP8Strings.RESOURCE_LEVEL_NAME_FOR_LOADING_SCENE);
 	}
 	
 	/// <summary>

@@ -22,7 +22,7 @@ public class GameStarterScript : MonoBehaviour {
 
 	void Start () {
 		GP8UtilityAdvertisement.ShowBannerAds(false);
-		Application.targetFrameRate = 60;
+		Application.targetFrameRate = Constants.ApplicationFrameRate;
 		GameplaySoundControllerScript.PlayGameplayBgMusic();
 		PlayerPrefs.SetInt(Constants.KEY_AMMONATION_AVAILABLE, 1);
 
@@ -88,7 +88,7 @@ public class GameStarterScript : MonoBehaviour {
 
 	void LoadNextLevel() {
 		GameplaySoundControllerScript.StopAllAudioSourcesForMusics();
-		Constants.VALUE_GAMEPLAY_STATUS = "gameplay_finish";
+		Constants.VALUE_GAMEPLAY_STATUS = Constants.KEY_GAMEPLAY_FINISH;
 		// The remaining shield value is copied into a static so the next scene can read it after
 		// this one unloads.
 		Constants.HEALTH_BAR_VALUE_F = HealthbarGameobject.GetComponent<EnergyBar>().ValueF;

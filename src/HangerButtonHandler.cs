@@ -118,7 +118,7 @@ public class HangerButtonHandler : MonoBehaviour
 		}
 		else
 		{
-			_popupscript.ShowPopupWithOKButton("YOU DO NOT HAVE ENOUGH GOLD FOR THIS UPGRADE!");
+			_popupscript.ShowPopupWithOKButton(Constants.MessageForNotEnoughCoinsWithOkPopup);
 		}
 	
 	}
@@ -133,7 +133,7 @@ public class HangerButtonHandler : MonoBehaviour
 		}
 		else
 		{
-			_popupscript.ShowPopupWithOKButton("YOU DO NOT HAVE ENOUGH GOLD FOR THIS UPGRADE!");
+			_popupscript.ShowPopupWithOKButton(Constants.MessageForNotEnoughCoinsWithOkPopup);
 		}
 	}
 	void onBuy3(){
@@ -170,7 +170,7 @@ public class HangerButtonHandler : MonoBehaviour
 	void onUpgrades()
 
 	{
-		Application.LoadLevel("Upgrades");
+		Application.LoadLevel(GP8Strings.RESOURCE_LEVEL_NAME_FOR_UPGRADES);
 
 	}
 	

@@ -28,7 +28,7 @@ public class LeaderboardsUIHandler : MonoBehaviour {
     /// </summary>
     void onBack() {
 
-        Application.LoadLevel("MainMenu");
+        Application.LoadLevel(GP8Strings.RESOURCE_LEVEL_NAME_FOR_MAIN_SCENE);
     }
 
 	void Start () {
@@ -42,7 +42,7 @@ public class LeaderboardsUIHandler : MonoBehaviour {
 
     void onScreenTap()
     {
-        Application.LoadLevel("MainMenu");
+        Application.LoadLevel(GP8Strings.RESOURCE_LEVEL_NAME_FOR_MAIN_SCENE);
     }
 
 

@@ -214,7 +214,7 @@ public class LevelsMapControllerScript : MonoBehaviour {
     //back button on Galaxy level
     public void OnBackButtonFromGalaxiesPressed() {
         Constants.KEY_LEVEL_TO_LOAD = GP8Strings.RESOURCE_LEVEL_NAME_FOR_MAIN_SCENE;
-        Application.LoadLevel("Loading");
+        Application.LoadLevel(GP8Strings.RESOURCE_LEVEL_NAME_FOR_LOADING_SCENE);
     }
     public void ScaleDownOnZoomOut() {
         foreach (GameObject GO in ObjectiveSelectionPanel) {

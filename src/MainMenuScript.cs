@@ -102,7 +102,7 @@ public class MainMenuScript : ScenesBase
         //-------------KEYS-------------//
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            popupObject.ShowPopupWithYesNoButton("Are you sure you want to quit?");
+            popupObject.ShowPopupWithYesNoButton(Constants.MessageForApplicationQuit);
             return;
         }
     }
@@ -143,7 +143,7 @@ public class MainMenuScript : ScenesBase
         // Level selection always opens with galaxy, mission and objective 0 loaded.
         Utils.SetObjectiveData(0, 0, 0);
         Constants.KEY_LEVEL_TO_LOAD = GP8Strings.RESOURCE_LEVEL_NAME_FOR_LEVEL_MAP;
-        Application.LoadLevel("Loading");
+        Application.LoadLevel(GP8Strings.RESOURCE_LEVEL_NAME_FOR_LOADING_SCENE);
     }
     void OpenSetting()
     {

@@ -222,18 +222,18 @@ public class PlayerPrefsUtility{//used for stroring data permenantly on device
 	public static int GetMainMenuMusicNumber()
 	{
 		int n=0;
-		if(PlayerPrefs.HasKey("main_menu_music_no"))
+		if(PlayerPrefs.HasKey(Constants.KEY_MAIN_MENU_MUSIC_NUMBER))
 		{
-			n = PlayerPrefs.GetInt("main_menu_music_no");
+			n = PlayerPrefs.GetInt(Constants.KEY_MAIN_MENU_MUSIC_NUMBER);
 			n++;
 			n%=3;
-			PlayerPrefs.SetInt("main_menu_music_no",n);
+			PlayerPrefs.SetInt(Constants.KEY_MAIN_MENU_MUSIC_NUMBER,n);
 		}
 		else
 		{
-			PlayerPrefs.SetInt("main_menu_music_no",0);
+			PlayerPrefs.SetInt(Constants.KEY_MAIN_MENU_MUSIC_NUMBER,0);
 			// Reads back the 0 just stored, so the first call returns 1.
-			n = PlayerPrefs.GetInt("main_menu_music_no");
+			n = PlayerPrefs.GetInt(Constants.KEY_MAIN_MENU_MUSIC_NUMBER);
 		}
 		n++;
 		return (n);
@@ -245,17 +245,17 @@ public class PlayerPrefsUtility{//used for stroring data permenantly on device
 	public static int GetGameplayMusicNumber()
 	{
 		int n=0;
-		if(PlayerPrefs.HasKey("gameplay_music_no"))
+		if(PlayerPrefs.HasKey(Constants.KEY_GAMEPLAY_MUSIC_NUMBER))
 		{
-			n = PlayerPrefs.GetInt("gameplay_music_no");
+			n = PlayerPrefs.GetInt(Constants.KEY_GAMEPLAY_MUSIC_NUMBER);
 			n++;
 			n%=5;
-			PlayerPrefs.SetInt("gameplay_music_no",n);
+			PlayerPrefs.SetInt(Constants.KEY_GAMEPLAY_MUSIC_NUMBER,n);
 		}
 		else
 		{
-			PlayerPrefs.SetInt("gameplay_music_no",0);
-			n = PlayerPrefs.GetInt("gameplay_music_no");
+			PlayerPrefs.SetInt(Constants.KEY_GAMEPLAY_MUSIC_NUMBER,0);
+			n = PlayerPrefs.GetInt(Constants.KEY_GAMEPLAY_MUSIC_NUMBER);
 		}
 		n++;
 		return (n);

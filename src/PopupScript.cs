@@ -26,7 +26,7 @@ public class PopupScript : MonoBehaviour
     public void ShowPopupWithOKButton(string _message)
     {
         if ((Application.loadedLevelName == GP8Strings.RESOURCE_LEVEL_NAME_FOR_POWERUPS) || (Application.loadedLevelName == GP8Strings.RESOURCE_LEVEL_NAME_FOR_LEVEL_MAP)
-            || (Application.loadedLevelName == "Upgrades") || (Application.loadedLevelName == "Hanger"))
+            || (Application.loadedLevelName == GP8Strings.RESOURCE_LEVEL_NAME_FOR_UPGRADES) || (Application.loadedLevelName == GP8Strings.RESOURCE_LEVEL_NAME_FOR_HANGER))
            {
             // Only objects on the "popup" layer receive clicks and touches, which blocks the rest
             // of the screen. In any other scene the mask stays as it is.
@@ -64,7 +64,7 @@ public class PopupScript : MonoBehaviour
             UICamera.eventReceiverMask = (1 << LayerMask.NameToLayer("UI-Gameplay"));
         }
         if ((Application.loadedLevelName == GP8Strings.RESOURCE_LEVEL_NAME_FOR_LEVEL_MAP) || (Application.loadedLevelName == GP8Strings.RESOURCE_LEVEL_NAME_FOR_MAIN_SCENE)
-            || (Application.loadedLevelName == "Hanger")
+            || (Application.loadedLevelName == GP8Strings.RESOURCE_LEVEL_NAME_FOR_HANGER)
             )
         {
             // Everything except the popup layer gets input again, so the hidden popup cannot catch
@@ -83,7 +83,7 @@ public class PopupScript : MonoBehaviour
             UICamera.eventReceiverMask = (1 << LayerMask.NameToLayer("UI-Gameplay"));
         }
 
-        if (Application.loadedLevelName == "Upgrades")
+        if (Application.loadedLevelName == GP8Strings.RESOURCE_LEVEL_NAME_FOR_UPGRADES)
         {
             // Yes in this scene leaves for the Store. The reverse tweens below still start on the
             // object being unloaded.

@@ -59,7 +59,7 @@ public class PowerupsButtonHandler : MonoBehaviour
         }
         else
         {
-            popupHandler.ShowPopupWithOKButton("YOU DO NOT HAVE ENOUGH GOLD FOR THIS POWER-UP!");
+            popupHandler.ShowPopupWithOKButton(Constants.MessageForNotEnoughCoinsForPowerUp);
         }
     }
 
@@ -76,7 +76,7 @@ public class PowerupsButtonHandler : MonoBehaviour
         }
         else
         {
-            popupHandler.ShowPopupWithOKButton("YOU DO NOT HAVE ENOUGH GOLD FOR THIS POWER-UP!");
+            popupHandler.ShowPopupWithOKButton(Constants.MessageForNotEnoughCoinsForPowerUp);
         }
     }
 
@@ -92,7 +92,7 @@ public class PowerupsButtonHandler : MonoBehaviour
         }
         else
         {
-            popupHandler.ShowPopupWithOKButton("YOU DO NOT HAVE ENOUGH GOLD FOR THIS POWER-UP!");
+            popupHandler.ShowPopupWithOKButton(Constants.MessageForNotEnoughCoinsForPowerUp);
         }
     }
 
@@ -109,7 +109,7 @@ public class PowerupsButtonHandler : MonoBehaviour
         }
         else
         {
-            popupHandler.ShowPopupWithOKButton("YOU DO NOT HAVE ENOUGH GOLD FOR THIS POWER-UP!");
+            popupHandler.ShowPopupWithOKButton(Constants.MessageForNotEnoughCoinsForPowerUp);
         }
     }
 
@@ -166,7 +166,7 @@ public class PowerupsButtonHandler : MonoBehaviour
 
         // Status and target scene are set before the load, so they are in place when the loading
         // scene starts.
-        Constants.VALUE_GAMEPLAY_STATUS = "gameplay_start";
+        Constants.VALUE_GAMEPLAY_STATUS = Constants.KEY_GAMEPLAY_START;
         Constants.KEY_LEVEL_TO_LOAD = GP8Strings.RESOURCE_LEVEL_NAME_FOR_COMMUNICATION;
         Application.LoadLevel(GP8Strings.RESOURCE_LEVEL_NAME_FOR_LOADING_SCENE);
     }

@@ -18,7 +18,7 @@ public class ProgressionJson : MonoBehaviour
 		// The new dictionary above is replaced by this result. The indexer below throws
 		// KeyNotFoundException if "total_no_of_enemies" is absent.
 		objectiveDetails = JsonHelperUtility.GetObjectiveDetails(1, 0, 0);
-		Constants.VALUE_TOTAL_NUMBER_OF_ENEMIES = objectiveDetails["total_no_of_enemies"];
+		Constants.VALUE_TOTAL_NUMBER_OF_ENEMIES = objectiveDetails[Constants.KEY_TOTAL_NUMBER_OF_ENEMIES];
 		print(Constants.VALUE_TOTAL_NUMBER_OF_ENEMIES);
 	}
 

@@ -17,7 +17,7 @@ public class SettingsScript : MonoBehaviour {
 		ChangeSwitchUI(Autotarget, PlayerPrefsUtility.GetAutoTargetOptionOnOff());
 		// The click handler stores 4.5 times the slider value, so the slider shows the stored
 		// sensitivity divided by 4.5; slider 0.5 stores 2.25, which reads back as 0.5.
-		sensitivity.value = PlayerPrefsUtility.GetJoystickSensitivity() / 4.5f;
+		sensitivity.value = PlayerPrefsUtility.GetJoystickSensitivity() / Constants.MaximumJoystickSensitiviy;
 		
 	}
 		
@@ -32,7 +32,7 @@ public class SettingsScript : MonoBehaviour {
 	
 	private void OnJoystickSensitivityClick()
 	{
-		Constants.JoystickSenstivity = 4.5f * sensitivity.value;
+		Constants.JoystickSenstivity = Constants.MaximumJoystickSensitiviy * sensitivity.value;
 		PlayerPrefsUtility.SetJoystickSensitivity(Constants.JoystickSenstivity);
 	}
 	

@@ -9,7 +9,7 @@ public class SplashScript : MonoBehaviour
 
 	void Start () 
     {
-        Application.targetFrameRate = 60;
+        Application.targetFrameRate = Constants.ApplicationFrameRate;
         _splash.alpha = 0f;
         _logo.alpha = 0f;
         // Started by name, so renaming PlayAnimation breaks this without a compile error.

@@ -263,7 +263,7 @@ public class UIInApp : ScenesBase {
 
 	void onBack()
 	{
-		Application.LoadLevel("MainMenu");
+		Application.LoadLevel(GP8Strings.RESOURCE_LEVEL_NAME_FOR_MAIN_SCENE);
 	}
 	
 	IEnumerator InAppComplete(string messageToShow)

@@ -134,7 +134,7 @@ public class UpgradesUIHandler : MonoBehaviour {
 		}
 		else
 		{
-			PopupCenter.ShowPopupWithYesNoButton ("YOU DO NOT HAVE ENOUGH GOLD FOR THIS UPGRADE! GO TO STORE?");
+			PopupCenter.ShowPopupWithYesNoButton (Constants.MessageForNotEnoughCoins);
             print("In thrusters");
 		}
 	}
@@ -150,7 +150,7 @@ public class UpgradesUIHandler : MonoBehaviour {
 		}
 		else
 		{
-			PopupCenter.ShowPopupWithYesNoButton ("YOU DO NOT HAVE ENOUGH GOLD FOR THIS UPGRADE! GO TO STORE?");
+			PopupCenter.ShowPopupWithYesNoButton (Constants.MessageForNotEnoughCoins);
 		}
 	}
 	void onAmmoButton()
@@ -165,7 +165,7 @@ public class UpgradesUIHandler : MonoBehaviour {
 		}
 		else
 		{
-			PopupCenter.ShowPopupWithYesNoButton ("YOU DO NOT HAVE ENOUGH GOLD FOR THIS UPGRADE! GO TO STORE?");
+			PopupCenter.ShowPopupWithYesNoButton (Constants.MessageForNotEnoughCoins);
 		}
 	}
 	
@@ -196,7 +196,7 @@ public class UpgradesUIHandler : MonoBehaviour {
 			PlayerPrefs.SetInt("Ship3Ammo",AmmoUpgradeLevel);
 		}
 		
-		Application.LoadLevel("Hanger");
+		Application.LoadLevel(GP8Strings.RESOURCE_LEVEL_NAME_FOR_HANGER);
 	}
 	
 	void Update()
