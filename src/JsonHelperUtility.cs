@@ -12,7 +12,7 @@ public class JsonHelperUtility
     public static void AddMissionToGalaxy()
     {
         TextAsset textAsset = Resources.Load("sampleJson", typeof(TextAsset)) as TextAsset;
-        JSONNode sampleJson = (JSONNode)JSON.Parse(textAsset.text);
+        JSONNode sampleJson = JSON.Parse(textAsset.text);
 
         // Index -1 in SimpleJSON appends a new element, so each call adds another placeholder
         // rather than replacing one.
@@ -28,8 +28,7 @@ public class JsonHelperUtility
         string objectiveNumber = "objectives_" + objective;
 
         TextAsset textAsset = Resources.Load("sampleJson", typeof(TextAsset)) as TextAsset;
-        string json1 = textAsset.text;
-        Dictionary<string, object> deserPrimary = Json.Deserialize(json1) as Dictionary<string, object>;
+        Dictionary<string, object> deserPrimary = Json.Deserialize(textAsset.text) as Dictionary<string, object>;
         List<object> json2 = deserPrimary["data"] as List<object>;
         Dictionary<string, object> json3 = json2[0] as Dictionary<string, object>;
         List<object> json4 = json3[galaxyNumber] as List<object>;

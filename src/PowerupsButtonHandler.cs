@@ -39,7 +39,7 @@ public class PowerupsButtonHandler : MonoBehaviour
         }
         isBeginPressed = true;
         GameplaySoundControllerScript.StopAllAudioSourcesForMusics();
-        base.StartCoroutine("LoadNextLevel");
+        StartCoroutine("LoadNextLevel");
     }
 
     public void OnThrustersButtonPressed()

@@ -14,10 +14,8 @@ public class ProgressionJson : MonoBehaviour
 
 	private void Start()
 	{
-		Dictionary<string, string> objectiveDetails = new Dictionary<string, string>();
-		// The new dictionary above is replaced by this result. The indexer below throws
-		// KeyNotFoundException if "total_no_of_enemies" is absent.
-		objectiveDetails = JsonHelperUtility.GetObjectiveDetails(1, 0, 0);
+		// The indexer below throws KeyNotFoundException if "total_no_of_enemies" is absent.
+		Dictionary<string, string> objectiveDetails = JsonHelperUtility.GetObjectiveDetails(1, 0, 0);
 		Constants.VALUE_TOTAL_NUMBER_OF_ENEMIES = objectiveDetails[Constants.KEY_TOTAL_NUMBER_OF_ENEMIES];
 		print(Constants.VALUE_TOTAL_NUMBER_OF_ENEMIES);
 	}

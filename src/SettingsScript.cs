@@ -54,8 +54,7 @@ public class SettingsScript : MonoBehaviour {
 	public  GameSceneMenuScript _gamescenemenuscript;
 	private void DestroySettingsRelatedGameObjects()
 	{
-		GameObject gameObjects = GameObject.Find("Settings");
-		Destroy(gameObjects);
+		Destroy(GameObject.Find("Settings"));
 	}
 	
 	private void OnAutoTargetButtonClick()
