@@ -40,13 +40,13 @@ public class EnemyRenedererVisibiltyScript : MonoBehaviour {
 	/// </summary>
 	void OnDestroy()
 	{
-		GameObject[] tempGOArray=GameObject.FindGameObjectsWithTag("Enemy");
-		foreach(GameObject temp in tempGOArray)
+		GameObject[] enemies=GameObject.FindGameObjectsWithTag("Enemy");
+		foreach(GameObject enemy in enemies)
 		{
-			if(temp.renderer.isVisible)
-				temp.GetComponent<EnemyRenedererVisibiltyScript>().OnBecameVisible();
+			if(enemy.renderer.isVisible)
+				enemy.GetComponent<EnemyRenedererVisibiltyScript>().OnBecameVisible();
 			else
-				temp.GetComponent<EnemyRenedererVisibiltyScript>().OnBecameInvisible();
+				enemy.GetComponent<EnemyRenedererVisibiltyScript>().OnBecameInvisible();
 		}
 	}
 }

@@ -23,33 +23,33 @@ public class JsonHelperUtility
 
     public static Dictionary<string, string> GetObjectiveDetails(int galaxy, int mission, int objective)
     {
-        string galaxyNumber = "galaxy_" + galaxy;
-        string missionNumber = "missions_" + mission;
-        string objectiveNumber = "objectives_" + objective;
+        string galaxyKey = "galaxy_" + galaxy;
+        string missionKey = "missions_" + mission;
+        string objectiveKey = "objectives_" + objective;
 
         TextAsset textAsset = Resources.Load("sampleJson", typeof(TextAsset)) as TextAsset;
-        Dictionary<string, object> deserPrimary = Json.Deserialize(textAsset.text) as Dictionary<string, object>;
-        List<object> json2 = deserPrimary["data"] as List<object>;
-        Dictionary<string, object> json3 = json2[0] as Dictionary<string, object>;
-        List<object> json4 = json3[galaxyNumber] as List<object>;
+        Dictionary<string, object> root = Json.Deserialize(textAsset.text) as Dictionary<string, object>;
+        List<object> data = root["data"] as List<object>;
+        Dictionary<string, object> galaxies = data[0] as Dictionary<string, object>;
+        List<object> missions = galaxies[galaxyKey] as List<object>;
         // Each nesting level is indexed by the same number that names the key inside it, so
         // mission 2 reads element 2 whose key is "missions_2"; the key and position must match.
-        Dictionary<string, object> json5 = json4[mission] as Dictionary<string, object>;
-        List<object> json6 = json5[missionNumber] as List<object>;
-        Dictionary<string, object> json7 = json6[objective] as Dictionary<string, object>;
-        List<object> json8 = json7[objectiveNumber] as List<object>;
+        Dictionary<string, object> missionEntry = missions[mission] as Dictionary<string, object>;
+        List<object> objectives = missionEntry[missionKey] as List<object>;
+        Dictionary<string, object> objectiveEntry = objectives[objective] as Dictionary<string, object>;
+        List<object> objectiveList = objectiveEntry[objectiveKey] as List<object>;
         // Only the first entry of the objective list is read; any later entries are ignored.
-        Dictionary<string, object> json9 = json8[0] as Dictionary<string, object>;
+        Dictionary<string, object> values = objectiveList[0] as Dictionary<string, object>;
 
 
-        Dictionary<string, string> stateVals = new Dictionary<string, string>();
-        foreach (KeyValuePair<string, object> items in json9)
+        Dictionary<string, string> details = new Dictionary<string, string>();
+        foreach (KeyValuePair<string, object> item in values)
         {
             // Every value is flattened with ToString, so numbers and booleans come back as text.
-            stateVals.Add(items.Key, items.Value.ToString());
+            details.Add(item.Key, item.Value.ToString());
         }
 
-        return stateVals;
+        return details;
     }
 
     public static void SaveChangesToJson(JSONNode node)

@@ -179,9 +179,9 @@ public class LevelsMapControllerScript : MonoBehaviour {
         string name = UICamera.lastHit.collider.name;
         // Drops the first 14 characters of the collider name; the rest must parse as the one-based
         // mission number, or int.Parse throws.
-        string myName = name.Remove(0, 14);
+        string missionNumberText = name.Remove(0, 14);
         // Stored zero-based within the galaxy, e.g. a suffix of 3 gives MissionNum 2.
-        MissionNum = int.Parse(myName) - 1;
+        MissionNum = int.Parse(missionNumberText) - 1;
         PlayerPrefsUtility.SetMissionNumber(MissionNum);
         // A new mission always opens on its first objective.
         PlayerPrefsUtility.SetObjectiveNumber(0);

@@ -25,11 +25,11 @@ public class Loading : MonoBehaviour {
         isFirst = false;
 	}
     void Update() {
-        Quaternion toRotation = texture.transform.rotation;
-        Quaternion fromRotation = Quaternion.Euler(0f, 0f, texture.transform.eulerAngles.z - 6);
+        Quaternion fromRotation = texture.transform.rotation;
+        Quaternion toRotation = Quaternion.Euler(0f, 0f, texture.transform.eulerAngles.z - 6);
         // lerpFactor only grows and is never reset, so after half a second the slerp hits the
         // target each frame, turning 6 degrees per frame.
-        texture.transform.localRotation = Quaternion.Slerp(toRotation, fromRotation, lerpFactor);
+        texture.transform.localRotation = Quaternion.Slerp(fromRotation, toRotation, lerpFactor);
         lerpFactor += Time.deltaTime * rate;
     }
 

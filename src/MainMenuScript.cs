@@ -258,13 +258,13 @@ public class MainMenuScript : ScenesBase
         Debug.Log("Friend's Count: " + friends.Count);
         foreach (object friend in friends)
         {
-            var dict1 = friend as Dictionary<string, object>;
-            string name = dict1["name"].ToString();
+            var friendData = friend as Dictionary<string, object>;
+            string name = friendData["name"].ToString();
             string[] splitWords = name.Split(' ');
             name = splitWords[0];
-            IDList = IDList + dict1["id"].ToString() + ",";
+            IDList = IDList + friendData["id"].ToString() + ",";
             friendList = friendList + name + ",";
-            Debug.Log("Friend's Name: " + dict1["name"]);
+            Debug.Log("Friend's Name: " + friendData["name"]);
             Debug.Log("Friend's First Name: " + name);
         }
         // An empty friend list leaves both strings empty and they are still sent.

@@ -151,14 +151,14 @@ public class SU_Spaceship : MonoBehaviour
 			Vector3 localVectorPoint = transform.position + transform.right * v.x
 				+ transform.up * v.y + transform.forward * v.z;
 
-			Transform cast = Instantiate(laserShotPrefab, localVectorPoint, transform.rotation) as Transform;
+			Transform shot = Instantiate(laserShotPrefab, localVectorPoint, transform.rotation) as Transform;
 
 			if(target != null)
 			{
-				cast.LookAt(target);
+				shot.LookAt(target);
 			}
 
-			cast.GetComponent<SU_LaserShot>().firedBy = this.transform;
+			shot.GetComponent<SU_LaserShot>().firedBy = this.transform;
 			UseAmmo();
 		}
 

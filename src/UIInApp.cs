@@ -29,10 +29,10 @@ public class UIInApp : ScenesBase {
 	private Vector2 changeValue;
 	
 	private int coinsBronze = 30000;
-	private int coinsSilver = 20;
+	private int emeraldsSilver = 20;
 	private int coinsGold = 100000;
 	private int coinsPlatinum = 300000;
-	private int coinsAmeral = 80;
+	private int emeraldsAmeral = 80;
 	private int coinsUltimate = 1000000;
 
 
@@ -161,9 +161,9 @@ public class UIInApp : ScenesBase {
 	{
 		ScrollPanel.RestrictWithinBounds(true);
 		
-		Vector3 rightMove = new Vector3(200,0,0);
+		Vector3 leftMove = new Vector3(200,0,0);
 		
-		ScrollPanel.MoveRelative(rightMove);
+		ScrollPanel.MoveRelative(leftMove);
 	}
 	#endregion BUTTONS CALLBACKS
 	
@@ -199,9 +199,9 @@ public class UIInApp : ScenesBase {
 		
 		else if(PackageID == GP8Strings.INAPP_STORE_KIT_IDS_FOR_IOS[1])
 		{
-			CashUtitlity.AddEmeraldsInTotal(coinsSilver);
+			CashUtitlity.AddEmeraldsInTotal(emeraldsSilver);
 			
-			message = coinsSilver + " emeralds have been\nadded to your account.";
+			message = emeraldsSilver + " emeralds have been\nadded to your account.";
 		}
 		
 		else if(PackageID == GP8Strings.INAPP_STORE_KIT_IDS_FOR_IOS[2])
@@ -220,9 +220,9 @@ public class UIInApp : ScenesBase {
 		
 		else if(PackageID == GP8Strings.INAPP_STORE_KIT_IDS_FOR_IOS[4])
 		{
-			CashUtitlity.AddEmeraldsInTotal(coinsAmeral);
+			CashUtitlity.AddEmeraldsInTotal(emeraldsAmeral);
 
-			message = coinsAmeral + " emeralds have been\nadded to your account.";
+			message = emeraldsAmeral + " emeralds have been\nadded to your account.";
 		}
 		
 		else if(PackageID == GP8Strings.INAPP_STORE_KIT_IDS_FOR_IOS[5])
