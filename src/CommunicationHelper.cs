@@ -37,12 +37,12 @@ public class CommunicationHelper : MonoBehaviour
 		}
 	}
 
-	public void StartCommanderOnlyDialogues(string[] commands)
+	public void StartCommanderOnlyDialogues(string[] dialogues)
 	{
 		// Expects the CommunicationScript on the first child of the first child of the prefab
 		// root; reordering that hierarchy breaks this lookup.
 		CommunicationScript communicationScript  = _communicationHelperObject.transform.GetChild(0).transform.GetChild(0).GetComponent<CommunicationScript>();
-		communicationScript._dialogues = commands;
+		communicationScript._dialogues = dialogues;
 	}
 	
 	void Start() 

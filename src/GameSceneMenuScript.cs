@@ -104,31 +104,31 @@ public GameObject Pause_Panel;
 	/// </summary>
 	private IEnumerator AnimateCloud()
 	{
-			float factorX = 0.5f;
-			float factorY = 0.5f;
+			float stepX = 0.5f;
+			float stepY = 0.5f;
 			while(true)
 			{
 				float x = SmokeTexture.transform.localPosition.x;
 				float y = SmokeTexture.transform.localPosition.y;
 				if(x < -499f)
 				{
-					factorX = 0.5f;
+					stepX = 0.5f;
 				}
 				else if(x > 499f)
 				{
-					factorX = -0.5f;
+					stepX = -0.5f;
 				}
 				if(y < -375f)
 				{
-					factorY = 0.5f;
+					stepY = 0.5f;
 				}
 				else if(y > 375f)
 				{
-					factorY = -0.5f;
+					stepY = -0.5f;
 				}
 				
-				x+=factorX;
-				y+=factorY;
+				x+=stepX;
+				y+=stepY;
 				SmokeTexture.transform.localPosition = new Vector3(x,y,0f);
 				yield return null;
 			}

@@ -59,9 +59,9 @@ public class HealthControllerScript : MonoBehaviour {
     }
 
     void HitOnPlayerSpaceship() {
-        int _value = DecreaseHealth();
+        int healthValue = DecreaseHealth();
         if(HealtValueAfterGetHitListener != null) {
-            HealtValueAfterGetHitListener(_value);
+            HealtValueAfterGetHitListener(healthValue);
         }
     }
 }

@@ -13,7 +13,7 @@ public class Loading : MonoBehaviour {
 	float seconds;
 	float rate ;
 	float lerpFactor;
-	AsyncOperation asyncOperator;
+	AsyncOperation asyncOperation;
 
 	void Start(){
         GP8UtilityAdvertisement.ShowBannerAds(false);
@@ -41,11 +41,11 @@ public class Loading : MonoBehaviour {
 
 		// The loading screen always stays up for at least one second.
 		yield return new WaitForSeconds(1.0f);
-		asyncOperator = Application.LoadLevelAsync(Constants.KEY_LEVEL_TO_LOAD);
-		while (!asyncOperator.isDone) {
+		asyncOperation = Application.LoadLevelAsync(Constants.KEY_LEVEL_TO_LOAD);
+		while (!asyncOperation.isDone) {
 			// Progress is 0 to 1, shown as a whole percent, e.g. 0.456 shows "46%".
-			LoadingFontTemp.text = (asyncOperator.progress*100).ToString("0")+"%";
-			print (asyncOperator.progress);
+			LoadingFontTemp.text = (asyncOperation.progress*100).ToString("0")+"%";
+			print (asyncOperation.progress);
 			yield return null;
 		}
 	}

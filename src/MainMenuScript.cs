@@ -245,8 +245,8 @@ public class MainMenuScript : ScenesBase
     void GetFriendList(FBResult result)
     {
         Debug.Log("Friends: " + result.Text);
-        string IDList = string.Empty;
-        string friendList = string.Empty;
+        string friendIds = string.Empty;
+        string friendNames = string.Empty;
         Dictionary<string, object> dict = Json.Deserialize(result.Text) as Dictionary<string, object>;
         // Friends come from the "data" array; each entry needs "id" and "name". A failed request
         // counts as no friends, so the player is still registered.
@@ -262,22 +262,22 @@ public class MainMenuScript : ScenesBase
             string name = friendData["name"].ToString();
             string[] splitWords = name.Split(' ');
             name = splitWords[0];
-            IDList = IDList + friendData["id"].ToString() + ",";
-            friendList = friendList + name + ",";
+            friendIds = friendIds + friendData["id"].ToString() + ",";
+            friendNames = friendNames + name + ",";
             Debug.Log("Friend's Name: " + friendData["name"]);
             Debug.Log("Friend's First Name: " + name);
         }
         // An empty friend list leaves both strings empty and they are still sent.
-        if (!string.IsNullOrEmpty(IDList))
+        if (!string.IsNullOrEmpty(friendIds))
         {
             // Removes the trailing comma, e.g. "11,22," becomes "11,22".
-            IDList = IDList.TrimEnd(',');//Remove Last comma
+            friendIds = friendIds.TrimEnd(',');//Remove Last comma
         }
-        if (!string.IsNullOrEmpty(friendList))
+        if (!string.IsNullOrEmpty(friendNames))
         {
-            friendList = friendList.TrimEnd(',');//Remove Last comma
+            friendNames = friendNames.TrimEnd(',');//Remove Last comma
         }
-        StartCoroutine(RegisterUser(PlayerPrefs.GetString(Constants.KEY_FACEBOOK_ID), IDList, friendList));
+        StartCoroutine(RegisterUser(PlayerPrefs.GetString(Constants.KEY_FACEBOOK_ID), friendIds, friendNames));
     }
     /// <summary>
     /// Polls every 0.1 seconds until the SDK reports logged out, then shows the login button.
@@ -294,13 +294,13 @@ public class MainMenuScript : ScenesBase
             EnableFacebookButton();
         }
     }
-    IEnumerator RegisterUser(string id, string friendlist, string friendNames)
+    IEnumerator RegisterUser(string id, string friendIds, string friendNames)
     {
         // Every value is URL-escaped; ids and first names are comma-separated lists.
         string url = Constants.FACEBOOK_BASE_URL + "postFBFriends?" +
                         "player=" + WWW.EscapeURL(id) +
                         "&playerName=" + WWW.EscapeURL(PlayerPrefs.GetString(Constants.KEY_FACEBOOK_NAME)) +
-                        "&friendsWith=" + WWW.EscapeURL(friendlist) +
+                        "&friendsWith=" + WWW.EscapeURL(friendIds) +
                         "&friendsName=" + WWW.EscapeURL(friendNames);
         Debug.Log("Final URL: " + url);
         WWW request = new WWW(url);

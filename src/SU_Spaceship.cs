@@ -148,10 +148,10 @@ public class SU_Spaceship : MonoBehaviour
 		foreach(Vector3 v in weaponMountPoints)
 		{
 			// Mount point offsets are in the ship's local axes, so the guns turn with the ship.
-			Vector3 localVectorPoint = transform.position + transform.right * v.x
+			Vector3 mountPosition = transform.position + transform.right * v.x
 				+ transform.up * v.y + transform.forward * v.z;
 
-			Transform shot = Instantiate(laserShotPrefab, localVectorPoint, transform.rotation) as Transform;
+			Transform shot = Instantiate(laserShotPrefab, mountPosition, transform.rotation) as Transform;
 
 			if(target != null)
 			{

@@ -286,14 +286,14 @@ public class UIInApp : ScenesBase {
 
 	private IEnumerator StartCashInfoUpdateAnimation(int _oldCashAmount , int _newCashAmount)
 	{
-		int delay = 15;
-		int differencePerDelay = (_newCashAmount - _oldCashAmount)/ delay;
+		int steps = 15;
+		int differencePerStep = (_newCashAmount - _oldCashAmount)/ steps;
 
-		for(int i=0; i<delay; i++)
+		for(int i=0; i<steps; i++)
 		{
 			yield return new WaitForSeconds(0.05f);
 
-			ShowFormattedCashInfoOnTopBar(_oldCashAmount+(i*differencePerDelay));
+			ShowFormattedCashInfoOnTopBar(_oldCashAmount+(i*differencePerStep));
 		}
 
 
