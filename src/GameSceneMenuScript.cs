@@ -83,8 +83,7 @@ public GameObject Pause_Panel;
 	IEnumerator LoadingSettingAsync()
 	{
 		// Additive load keeps the paused game scene in place beneath settings.
-		AsyncOperation async = Application.LoadLevelAdditiveAsync(GP8Strings.RESOURCE_LEVEL_NAME_FOR_SETTINGS);
-		yield return async;
+		yield return Application.LoadLevelAdditiveAsync(GP8Strings.RESOURCE_LEVEL_NAME_FOR_SETTINGS);
 		Debug.Log("Loading complete");
 	}
 	

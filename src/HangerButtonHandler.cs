@@ -197,8 +197,7 @@ public class HangerButtonHandler : MonoBehaviour
 	void PlayingAnimation()
 	{
 		blackTinch.SetActive(true);
-		TweenAlpha[] tw = blackTinch.GetComponentsInChildren<TweenAlpha>();
-		foreach(TweenAlpha tween in tw)
+		foreach(TweenAlpha tween in blackTinch.GetComponentsInChildren<TweenAlpha>())
 		{	
 			tween.ResetToBeginning();
 			tween.PlayForward();

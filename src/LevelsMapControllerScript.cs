@@ -263,7 +263,7 @@ public class LevelsMapControllerScript : MonoBehaviour {
         ObjectiveNameLabel.text = "Objective " + (ObjectiveNum + 1);
 
         Character.spriteName = "CharacterForGalaxy" + GalaxyNum + "Mission" + MissionNum;
-        DetailsLabel.text = Constants.VALUE_OBJECTIVE_DESCRIPTION.ToString();
+        DetailsLabel.text = Constants.VALUE_OBJECTIVE_DESCRIPTION;
         CoinsLabel.text = Constants.VALUE_OBJECTIVE_COINS;
         EmeraldLabel.text = Constants.VALUE_OBJECTIVE_EMERALD;
         DifficultySprite.spriteName = "Objectives-Difficulty" + Constants.VALUE_OBJECTIVE_DIFFICULTY;

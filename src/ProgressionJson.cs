@@ -22,8 +22,7 @@ public class ProgressionJson : MonoBehaviour
 
 	private Dictionary<string, int> GetValue(int galaxy, int mission, int objective)
 	{
-		Dictionary<string, int> dictionary = new Dictionary<string, int>();
-		return dictionary;
+		return new Dictionary<string, int>();
 	}
 
 	private void Update()
